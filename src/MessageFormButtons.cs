@@ -1,0 +1,12 @@
+namespace Zenvitor.WatermarkRemover
+{
+    /// <summary>
+    /// The buttons of a MessageForm.
+    /// </summary>
+    public enum MessageFormButtons
+    {
+        OK,
+        YesNo,
+        OpenFile
+    }
+}

@@ -1,0 +1,122 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+
+namespace Zenvitor.WatermarkRemover.WXFFMPEG
+{
+    /// <summary>
+    /// Reads a video's size, duration and frames through the ffprobe and ffmpeg programs.
+    /// </summary>
+    public class VideoInfo : IDisposable
+    {
+        private readonly string file;
+
+        public VideoInfo(string file)
+        {
+            this.file = file;
+        }
+
+        public int Width { get; private set; }
+        public int Height { get; private set; }
+
+        /// <summary>
+        /// Milliseconds.
+        /// </summary>
+        public long Duration { get; private set; }
+
+        /// <summary>
+        /// Reads the duration and the first video stream's size; false when the file has no video.
+        /// </summary>
+        public bool Initialize()
+        {
+            var output = Run("ffprobe", "-v error -select_streams v:0 -show_entries stream=width,height:format=duration -of default=noprint_wrappers=1", file);
+            foreach (var line in output.Split('\n'))
+            {
+                var parts = line.Trim().Split('=');
+                if (parts.Length != 2)
+                {
+                    continue;
+                }
+                double value;
+                double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+                switch (parts[0])
+                {
+                    case "width": Width = (int)value; break;
+                    case "height": Height = (int)value; break;
+                    case "duration": Duration = (long)(value * 1000); break;
+                }
+            }
+            return Width > 0 && Height > 0;
+        }
+
+        /// <summary>
+        /// Writes the first frame to a temporary PNG file and returns its path; null when the file is
+        /// not a video. The file outlives this object: the caller deletes it.
+        /// </summary>
+        public string GetFirstImage()
+        {
+            var image = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            Run("ffmpeg", "-v error -y -i", file, "-frames:v 1", image);
+            return File.Exists(image) ? image : null;
+        }
+
+        /// <summary>
+        /// The duration in milliseconds, 0 when it cannot be read.
+        /// </summary>
+        public static long GetFileDuration(string file)
+        {
+            using (var info = new VideoInfo(file))
+            {
+                info.Initialize();
+                return info.Duration;
+            }
+        }
+
+        public void Dispose()
+        {
+        }
+
+        /// <summary>
+        /// Starts a program with its output redirected; each file argument is quoted.
+        /// </summary>
+        internal static Process Start(string program, string args)
+        {
+            return Process.Start(new ProcessStartInfo(program, args)
+            {
+                UseShellExecute = false,
+                CreateNoWindow = true,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            });
+        }
+
+        internal static string Quote(string file)
+        {
+            return "\"" + file.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
+        }
+
+        /// <summary>
+        /// Runs the program to its end and returns what it printed. Arguments alternate between
+        /// options and files: "opts", file, "opts", file...
+        /// </summary>
+        private static string Run(string program, params string[] parts)
+        {
+            var args = "";
+            for (int i = 0; i < parts.Length; i++)
+            {
+                args += (i % 2 == 1 ? Quote(parts[i]) : parts[i]) + " ";
+            }
+            using (var process = Start(program, args))
+            {
+                process.StandardInput.Close();
+                process.ErrorDataReceived += (s, e) => { };
+                process.BeginErrorReadLine();
+                var output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return output;
+            }
+        }
+    }
+}
