@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Zenvitor.WatermarkRemover.Tests
+{
+    /// <summary>
+    /// Runs the tests' windows on one UI thread with its own message loop, and answers every modal
+    /// dialog that opens there with DialogAnswer, noting its title in Dialogs.
+    /// </summary>
+    public static class Ui
+    {
+        private static Control host;
+
+        public static DialogResult DialogAnswer = DialogResult.OK;
+        public static readonly List<string> Dialogs = new List<string>();
+
+        /// <summary>
+        /// Started by the first call, outside the type's initializer, which the UI thread would
+        /// otherwise wait for.
+        /// </summary>
+        private static Control Host
+        {
+            get
+            {
+                lock (Dialogs)
+                {
+                    if (host == null)
+                    {
+                        Start();
+                    }
+                }
+                return host;
+            }
+        }
+
+        private static void Start()
+        {
+            Control created = null;
+            var ready = new ManualResetEvent(false);
+            var thread = new Thread(() =>
+            {
+                created = new Control();
+                created.CreateControl();
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                    {
+                        Dialogs.Add(form.Text);
+                        form.DialogResult = DialogAnswer;
+                    }
+                };
+                timer.Start();
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+            host = created;
+        }
+
+        public static void Run(Action action)
+        {
+            Host.Invoke(action);
+        }
+
+        public static T Run<T>(Func<T> func)
+        {
+            return (T)Host.Invoke(func);
+        }
+
+        /// <summary>
+        /// Starts the action on the UI thread without waiting for it, for actions that open a dialog.
+        /// </summary>
+        public static void Post(Action action)
+        {
+            Host.BeginInvoke(action);
+        }
+
+        /// <summary>
+        /// Polls the condition on the UI thread until it holds.
+        /// </summary>
+        public static void WaitFor(Func<bool> condition, int timeoutMs = 30000)
+        {
+            var end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!Run(condition))
+            {
+                Assert.True(DateTime.Now < end, "Timed out waiting.");
+                Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>
+        /// The main window, shown as Program shows it, with its start-up reminder answered.
+        /// </summary>
+        public static MainForm ShowMainForm()
+        {
+            var form = Run(() => MainForm.Instance);
+            Run(() => form.Show());
+            WaitFor(() => form.Visible && Application.OpenForms.Cast<Form>().All(f => !f.Modal));
+            return form;
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return Run(() => (T)parent.Controls.Find(name, true)[0]);
+        }
+    }
+}
