@@ -202,7 +202,7 @@ namespace Zenvitor.WatermarkRemover
                 return;
             }
             var filepath = imageView.Visible ? imageView.GetSelectedFile() : videoView.GetSelectedFile();
-            if(!string.IsNullOrEmpty(filepath.Trim()))
+            if(!string.IsNullOrEmpty(filepath?.Trim()))
                 FileDirectoryHelper.OpenDirectory(Path.GetDirectoryName(filepath), filepath);
         }
 

@@ -113,5 +113,13 @@ namespace Zenvitor.WatermarkRemover.Tests
         {
             return Run(() => (T)parent.Controls.Find(name, true)[0]);
         }
+
+        /// <summary>
+        /// A private field of the owner, such as a menu item or a child control.
+        /// </summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(owner);
+        }
     }
 }
