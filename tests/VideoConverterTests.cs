@@ -1,0 +1,88 @@
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using Xunit;
+using Zenvitor.WatermarkRemover.WXFFMPEG;
+
+namespace Zenvitor.WatermarkRemover.Tests
+{
+    public class VideoConverterTests
+    {
+        /// <summary>
+        /// A generated video of the given length in seconds.
+        /// </summary>
+        internal static string MakeVideo(int seconds)
+        {
+            var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
+            using (var ffmpeg = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i testsrc=size=320x240:rate=25 -t " + seconds + " -pix_fmt yuv420p " + file) { UseShellExecute = false }))
+            {
+                ffmpeg.WaitForExit();
+            }
+            return file;
+        }
+
+        private static VideoConverter Converter(string src, long endTime)
+        {
+            return new VideoConverter
+            {
+                SrcFile = src,
+                DstFile = Path.ChangeExtension(src, ".out.mp4"),
+                EndTime = endTime,
+                VideoWidth = 320,
+                VideoHeight = 240,
+                Sections = new[] { new Section { EndTime = endTime, Rects = new[] { new RectangleF(0.1F, 0.1F, 0.2F, 0.2F) } } }
+            };
+        }
+
+        [Fact]
+        public void DelogoFilterCoversEachBoxInItsSectionAndStaysInsideTheFrame()
+        {
+            var filter = VideoConverter.BuildDelogoFilter(new[]
+            {
+                new Section { StartTime = 0, EndTime = 1500, Rects = new[] { new RectangleF(0.5F, 0.25F, 0.25F, 0.5F) } },
+                new Section { StartTime = 1500, EndTime = 3000, Rects = new[] { new RectangleF(0F, 0.9F, 1F, 0.2F) } }
+            }, 320, 240);
+            Assert.Equal("delogo=x=160:y=60:w=80:h=120:enable='between(t,0,1.5)',"
+                + "delogo=x=1:y=216:w=318:h=23:enable='between(t,1.5,3)'", filter);
+            Assert.Equal("null", VideoConverter.BuildDelogoFilter(new[] { new Section() }, 320, 240));
+        }
+
+        [Fact]
+        public void ConversionCompletesWithTicksAndWritesTheOutput()
+        {
+            var src = MakeVideo(2);
+            var converter = Converter(src, 1000);
+            long ticks = 0;
+            converter.ConvertTick += (c, done, total) => Interlocked.Increment(ref ticks);
+            converter.StartConvert();
+            Assert.Equal(VideoConverter.ConvertState.Coverting, converter.State);
+            Ui.WaitFor(() => converter.State != VideoConverter.ConvertState.Coverting);
+            Assert.Equal(VideoConverter.ConvertState.Completed, converter.State);
+            Assert.True(ticks > 0);
+            Assert.InRange(VideoInfo.GetFileDuration(converter.DstFile), 900, 1100);
+        }
+
+        [Fact]
+        public void StopEndsTheConversionAsStopped()
+        {
+            var converter = Converter(MakeVideo(20), 20000);
+            converter.StartConvert();
+            converter.StopConvert();
+            Ui.WaitFor(() => converter.State != VideoConverter.ConvertState.Coverting);
+            Assert.Equal(VideoConverter.ConvertState.Stopped, converter.State);
+        }
+
+        [Fact]
+        public void AFileThatIsNotAVideoEndsAsErroredWithFfmpegsError()
+        {
+            var src = Path.GetTempFileName();
+            File.WriteAllText(src, "not a video");
+            var converter = Converter(src, 1000);
+            converter.StartConvert();
+            Ui.WaitFor(() => converter.State != VideoConverter.ConvertState.Coverting);
+            Assert.Equal(VideoConverter.ConvertState.Errored, converter.State);
+            Assert.NotEmpty(converter.LastError);
+        }
+    }
+}
