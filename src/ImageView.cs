@@ -163,6 +163,11 @@ namespace Zenvitor.WatermarkRemover
         private void btnClear_Click(object sender, EventArgs e)
         {
             btnClear.Enabled = false;
+            // The ImageShowCtrls are disposed first, so none paints a bitmap disposed below.
+            foreach (var ctrl in imageCtrls.Values)
+            {
+                ctrl.Dispose();
+            }
             // Keys are copied to an array first because RemoveImageFile removes entries while the
             // loop runs. Each removed bitmap is disposed.
             foreach (var @file in imageFiles.Keys.ToArray())
@@ -170,11 +175,12 @@ namespace Zenvitor.WatermarkRemover
                 RemoveImageFile(file);
             }
 
-            // The ImageShowCtrls hold the disposed bitmaps, so they are dropped from the
-            // dictionary and the panel together with the rows.
+            // The disposed ImageShowCtrls are dropped from the dictionary and the panel together
+            // with the rows.
             imageCtrls.Clear();
             dgvList.Rows.Clear();
             pnlPic.Controls.Clear();
+            imgBtnUndo.Enabled = imgBtnReconvert.Enabled = false;
             btnClear.Enabled = true;
 
             ConvertValid = IsConverting || dgvList.RowCount > 0;
@@ -240,6 +246,9 @@ namespace Zenvitor.WatermarkRemover
             {
                 item.Value.Visible = item.Key == key;
             }
+            // The undo and redo buttons follow the shown image.
+            UpdateUndoEnable();
+            UpdateRedoEnable();
         }
 
         void ImageView_DragEnter(object sender, DragEventArgs e)
@@ -331,9 +340,9 @@ namespace Zenvitor.WatermarkRemover
                 }
             }
 
-            // Rows are added on the UI thread. Selecting each new row leaves the last one
-            // selected, and that selection raises SelectionChanged, which builds its
-            // ImageShowCtrl.
+            // Rows are added on the UI thread. The last new row is made current once the list is
+            // shown (showing it resets the current row), which selects it alone and raises
+            // SelectionChanged, which builds its ImageShowCtrl.
             this.SafeInvokeCallback(new MethodInvoker(delegate
             {
                 btnAdd.Enabled = true;
@@ -347,12 +356,15 @@ namespace Zenvitor.WatermarkRemover
                     row.Cells[0].Value = Path.GetFileName(file);
                     row.Cells[0].ToolTipText = file;
                     dgvList.Rows.Add(row);
-                    dgvList.Rows[dgvList.Rows.Count- 1].Selected = true;
                 }
                 // The guide is hidden as soon as the list has at least one row.
                 if (dgvList.RowCount > 0)
                 {
                     IsGuideVisible = false;
+                }
+                if (filesAdded.Count > 0)
+                {
+                    dgvList.CurrentCell = dgvList.Rows[dgvList.Rows.Count - 1].Cells[0];
                 }
                 ConvertValid = IsConverting || dgvList.RowCount > 0;
             }));

@@ -28,7 +28,7 @@ namespace Zenvitor.WatermarkRemover.Controls
         /// <summary>
         /// 所有选择框集合
         /// </summary>
-        private List<Selector> selectors = new List<Selector>();
+        protected List<Selector> selectors = new List<Selector>();
 
         /// <summary>
         /// 当前鼠标按下向下移动正在创建的选择框
@@ -103,11 +103,21 @@ namespace Zenvitor.WatermarkRemover.Controls
 
 
         /// <summary>
+        /// Whether the mouse draws and edits boxes; when false the mouse handlers only raise the
+        /// mouse events.
+        /// </summary>
+        protected virtual bool EditsBoxes
+        {
+            get { return true; }
+        }
+
+        /// <summary>
         /// 鼠标按下判断是创建一个新选择框 或 在哪个选择框里按下。
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
+            if (!EditsBoxes) return;
 
             mouseDownPos = e.Location;
             // Hit tests run from the last box to the first, so the box drawn on top wins where
@@ -184,6 +194,7 @@ namespace Zenvitor.WatermarkRemover.Controls
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
+            if (!EditsBoxes) return;
 
             if (creatingSelector != null)
             {
@@ -209,6 +220,7 @@ namespace Zenvitor.WatermarkRemover.Controls
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
+            if (!EditsBoxes) return;
 
             // Offsets are taken from the press point, not the last move, so each move recomputes
             // the box from its state at the press.

@@ -1,0 +1,235 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using Zenvitor.LibDelogoWrapper;
+using Zenvitor.WatermarkRemover.Controls;
+using Zenvitor.WatermarkRemover.Drawing;
+using Zenvitor.WatermarkRemover.Images;
+
+namespace Zenvitor.WatermarkRemover.Tests
+{
+    public class ImageViewTests
+    {
+        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        /// <summary>
+        /// Presses, moves and releases the mouse on the overlay at fractions of its size.
+        /// </summary>
+        private static void Mouse(Control c, string what, float fx, float fy, int clicks = 1)
+        {
+            typeof(Control).GetMethod("OnMouse" + what, Any).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, clicks, (int)(fx * c.Width), (int)(fy * c.Height), 0) });
+        }
+
+        private static void Drag(Control c, float x0, float y0, float x1, float y1)
+        {
+            Mouse(c, "Down", x0, y0);
+            Mouse(c, "Move", (x0 + x1) / 2, (y0 + y1) / 2);
+            Mouse(c, "Move", x1, y1);
+            Mouse(c, "Up", x1, y1);
+        }
+
+        /// <summary>
+        /// A box at the left, a triangle at the top right and a 13 px stroke along the bottom.
+        /// </summary>
+        private static SelectCtrlNew DrawAll()
+        {
+            var c = new SelectCtrlNew { Size = new Size(200, 100) };
+            DrawingOperHelper.drawingMode = DrawingMode.Rect;
+            Drag(c, 0.05f, 0.1f, 0.3f, 0.6f);
+            DrawingOperHelper.drawingMode = DrawingMode.Polygon;
+            foreach (var p in new[] { new PointF(0.5f, 0.1f), new PointF(0.9f, 0.1f), new PointF(0.9f, 0.5f) })
+            {
+                Mouse(c, "Down", p.X, p.Y);
+                Mouse(c, "Up", p.X, p.Y);
+            }
+            Mouse(c, "Down", 0.9f, 0.5f, 2);
+            DrawingOperHelper.drawingMode = DrawingMode.Brush;
+            DrawingOperHelper.brushSize = BrushSize.Brush13;
+            Drag(c, 0.1f, 0.85f, 0.9f, 0.85f);
+            return c;
+        }
+
+        private static bool Marked(Bitmap mask, int x, int y)
+        {
+            return mask.GetPixel(x, y).B > 128;
+        }
+
+        [Fact]
+        public void ExportMarksTheBoxPolygonAndStroke()
+        {
+            Ui.Run(() =>
+            {
+                var c = DrawAll();
+                Assert.Equal(3, c.GetElementCounts());
+                var mask = (Bitmap)c.Export(new Size(400, 200));
+                Assert.True(Marked(mask, 70, 60));
+                Assert.True(Marked(mask, 340, 40));
+                Assert.True(Marked(mask, 200, 170));
+                Assert.False(Marked(mask, 260, 80));
+                Assert.False(Marked(mask, 200, 140));
+                Assert.False(Marked(mask, 380, 190));
+            });
+        }
+
+        [Fact]
+        public void UndoTakesBackTheLastElementAndRedoPutsItAgain()
+        {
+            Ui.Run(() =>
+            {
+                var c = DrawAll();
+                int changes = 0;
+                c.CanRedoChanged += () => changes++;
+                c.Undo();
+                Assert.Equal(2, c.GetElementCounts());
+                Assert.True(c.CanRedo);
+                Assert.False(Marked((Bitmap)c.Export(new Size(400, 200)), 200, 170));
+                c.Redo();
+                Assert.Equal(3, c.GetElementCounts());
+                Assert.False(c.CanRedo);
+                Assert.Equal(2, changes);
+                Assert.True(Marked((Bitmap)c.Export(new Size(400, 200)), 200, 170));
+            });
+        }
+
+        [Fact]
+        public void ReadFromFileGivesNullForANonImage()
+        {
+            var file = Path.GetTempFileName() + ".png";
+            File.WriteAllText(file, "not an image");
+            Assert.Null(ImageHelper.ReadFromFile(file));
+        }
+
+        /// <summary>
+        /// A smooth gradient: red follows x, green follows y.
+        /// </summary>
+        private static Bitmap Gradient(int w, int h)
+        {
+            var b = new Bitmap(w, h);
+            for (int y = 0; y < h; y++)
+            {
+                for (int x = 0; x < w; x++)
+                {
+                    b.SetPixel(x, y, Color.FromArgb(40 + x, 30 + y, 120));
+                }
+            }
+            return b;
+        }
+
+        [Fact]
+        public void DelogoFillsAMarkedSquareFromTheGradientAndKeepsTheRest()
+        {
+            var image = Gradient(80, 60);
+            var mask = new Bitmap(80, 60);
+            using (var g = Graphics.FromImage(image))
+            using (var m = Graphics.FromImage(mask))
+            {
+                g.FillRectangle(Brushes.Magenta, 30, 20, 20, 20);
+                m.Clear(Color.Black);
+                m.FillRectangle(Brushes.White, 30, 20, 20, 20);
+            }
+            string error;
+            var result = DelogoLib.DelogoImage(image, mask, out error);
+            Assert.Null(error);
+            for (int y = 0; y < 60; y++)
+            {
+                for (int x = 0; x < 80; x++)
+                {
+                    Color p = result.GetPixel(x, y), q = image.GetPixel(x, y);
+                    if (x >= 30 && x < 50 && y >= 20 && y < 40)
+                    {
+                        Assert.InRange(p.R - (40 + x), -4, 4);
+                        Assert.InRange(p.G - (30 + y), -4, 4);
+                        Assert.InRange(p.B - 120, -4, 4);
+                    }
+                    else
+                    {
+                        Assert.Equal(q.ToArgb(), p.ToArgb());
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void DelogoRefusesAMissingOrMisSizedMask()
+        {
+            string error;
+            Assert.Null(DelogoLib.DelogoImage(Gradient(8, 8), null, out error));
+            Assert.NotEmpty(error);
+            Assert.Null(DelogoLib.DelogoImage(Gradient(8, 8), new Bitmap(8, 9), out error));
+            Assert.NotEmpty(error);
+        }
+
+        [Fact]
+        public void OutputPathFollowsTheFolderSettingAndSkipsExistingNames()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            var src = Path.Combine(dir, "logo.jpg");
+            try
+            {
+                AppConfig.OutputInSameDir = true;
+                Assert.Equal(Path.Combine(dir, "logo_removed.jpg"), FileNameHelper.GetOutputFilePath(src, ""));
+                File.WriteAllText(Path.Combine(dir, "logo_removed.jpg"), "");
+                var next = FileNameHelper.GetOutputFilePath(src, "");
+                Assert.False(File.Exists(next));
+                Assert.Equal(dir, Path.GetDirectoryName(next));
+                AppConfig.OutputInSameDir = false;
+                AppConfig.OutputDir = Path.Combine(dir, "out");
+                Assert.Equal(Path.Combine(dir, "out", "logo_removed.mp4"), FileNameHelper.GetOutputFilePath(src, "mp4"));
+            }
+            finally
+            {
+                AppConfig.OutputInSameDir = true;
+            }
+        }
+
+        [Fact]
+        public void TheTrialCountSurvivesANewRead()
+        {
+            var trial = typeof(App).Assembly.GetType("Zenvitor.WatermarkRemover.TrialHelper");
+            var read = trial.GetMethod("GetImageRemoveWatermarkCount", Any);
+            int before = (int)read.Invoke(null, null);
+            trial.GetMethod("SaveImageRemoveWatermarkCount", Any).Invoke(null, null);
+            Assert.Equal(before + 1, (int)read.Invoke(null, null));
+        }
+
+        [Fact]
+        public void ConvertRemovesTheBoxedLogoAndSavesNextToTheImage()
+        {
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            var file = Path.Combine(dir, "photo.png");
+            var image = Gradient(200, 100);
+            using (var g = Graphics.FromImage(image))
+            {
+                g.FillRectangle(Brushes.Red, 140, 20, 30, 20);
+            }
+            image.Save(file);
+            AppConfig.OutputInSameDir = true;
+
+            var form = Ui.ShowMainForm();
+            var view = Ui.Find<ImageView>(form, "imageView");
+            typeof(ImageView).GetMethod("ReadImageFiles", Any).Invoke(view, new object[] { new[] { file, file + ".txt" } });
+            Ui.WaitFor(() => view.GetSelectedFile() == file);
+            Ui.Run(() =>
+            {
+                var ctrls = (Dictionary<string, ImageShowCtrl>)typeof(ImageView).GetField("imageCtrls", Any).GetValue(view);
+                var overlay = (Control)typeof(ImageShowCtrl).GetField("selectCtrl", Any).GetValue(ctrls[file]);
+                DrawingOperHelper.drawingMode = DrawingMode.Rect;
+                Drag(overlay, 0.66f, 0.15f, 0.9f, 0.45f);
+                view.Convert();
+            });
+            var grid = Ui.Find<DataGridView>(view, "dgvList");
+            Ui.WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Any(r => r.Tag as string == file && LangEx.Get("Successful").Equals(r.Cells[1].Value)));
+
+            var result = new Bitmap(Path.Combine(dir, "photo_removed.png"));
+            var logo = result.GetPixel(155, 30);
+            Assert.InRange(logo.R - 195, -6, 6);
+            Assert.InRange(logo.G - 60, -6, 6);
+            Assert.Equal(image.GetPixel(40, 70), result.GetPixel(40, 70));
+        }
+    }
+}
