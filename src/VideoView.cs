@@ -154,6 +154,7 @@ namespace Zenvitor.WatermarkRemover {
 			}
 			foreach (var boc in this.burstOperationList)
 			{
+				SectionDataMgr.RemoveData(boc.Key);
 				this.pnlBurstOperation.Controls.Remove(boc.Value);
 			}
 			this.burstOperationList.Clear();
