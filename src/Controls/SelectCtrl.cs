@@ -24,6 +24,16 @@ namespace Zenvitor.WatermarkRemover.Controls
             return (selectors.Select(s => s.Bounds)).ToArray();
         }
 
+        /// <summary>
+        /// Replaces the boxes with ones at the given fractions of this control's size.
+        /// </summary>
+        public void SetSelectorRects(RectangleF[] rects)
+        {
+            selectors.Clear();
+            selectors.AddRange(rects.Select(r => new Selector { Left = r.Left, Top = r.Top, Width = r.Width, Height = r.Height, OwnerSize = Size }));
+            Invalidate();
+        }
+
 
         /// <summary>
         /// 所有选择框集合

@@ -1,7 +1,10 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
+using System.Runtime.InteropServices;
 
 namespace Zenvitor.WatermarkRemover.WXFFMPEG
 {
@@ -75,6 +78,43 @@ namespace Zenvitor.WatermarkRemover.WXFFMPEG
 
         public void Dispose()
         {
+        }
+
+        /// <summary>
+        /// Starts ffmpeg decoding the file from ms on, with the file's own timestamps (filters that
+        /// test t see the file's time), through filter and scaled to width x height, as raw BGRA
+        /// frames on its output; frames 0 decodes to the end.
+        /// </summary>
+        internal static Process StartFrames(string file, long ms, string filter, int width, int height, int frames)
+        {
+            var process = Start("ffmpeg", string.Format(CultureInfo.InvariantCulture,
+                "-v error -nostdin -ss {0:0.###} -copyts -i {1} -an {2}-vf \"{3},scale={4}:{5}\" -pix_fmt bgra -f rawvideo -",
+                ms / 1000.0, Quote(file), frames > 0 ? "-frames:v " + frames + " " : "", filter, width, height));
+            process.StandardInput.Close();
+            process.ErrorDataReceived += (s, e) => { };
+            process.BeginErrorReadLine();
+            return process;
+        }
+
+        /// <summary>
+        /// Reads the next raw BGRA frame of width x height from output; null at its end.
+        /// </summary>
+        internal static Bitmap ReadFrame(Stream output, int width, int height)
+        {
+            var data = new byte[width * height * 4];
+            for (int read = 0, n; read < data.Length; read += n)
+            {
+                n = output.Read(data, read, data.Length - read);
+                if (n <= 0)
+                {
+                    return null;
+                }
+            }
+            var bitmap = new Bitmap(width, height, PixelFormat.Format32bppArgb);
+            var bits = bitmap.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, bitmap.PixelFormat);
+            Marshal.Copy(data, 0, bits.Scan0, data.Length);
+            bitmap.UnlockBits(bits);
+            return bitmap;
         }
 
         /// <summary>

@@ -1,0 +1,126 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using Zenvitor.WatermarkRemover.Controls;
+using Zenvitor.WatermarkRemover.WXFFMPEG;
+
+namespace Zenvitor.WatermarkRemover.Tests
+{
+    public class VideoShowTests
+    {
+        /// <summary>
+        /// Ten seconds of video made by ffmpeg from a lavfi source through a filter.
+        /// </summary>
+        private static string MakeVideo(string name, string source, string filter)
+        {
+            var file = Path.Combine(Path.GetTempPath(), "videoshow-" + name + ".mp4");
+            using (var ffmpeg = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -n -f lavfi -i " + source + " -t 10 -vf \"" + filter + "\" -pix_fmt yuv420p " + file) { UseShellExecute = false }))
+            {
+                ffmpeg.WaitForExit();
+            }
+            return file;
+        }
+
+        private static VideoShowCtrl Show(string file)
+        {
+            return Ui.Run(() =>
+            {
+                var ctrl = new VideoShowCtrl(file) { Dock = DockStyle.Fill };
+                var form = new Form { Size = new Size(500, 440) };
+                form.Controls.Add(ctrl);
+                form.Show();
+                return ctrl;
+            });
+        }
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        private static Bitmap Frame(VideoShowCtrl ctrl)
+        {
+            return (Bitmap)typeof(VideoShowCtrl).GetField("frame", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ctrl);
+        }
+
+        [Fact]
+        public void SetSelectionTimeSetsTheGrippersWithoutRaisingTheirEvent()
+        {
+            var ctrl = Show(MakeVideo("plain", "testsrc=size=320x240:rate=25", "null"));
+            int raised = 0;
+            Ui.Run(() =>
+            {
+                ctrl.SelectionProgressChanged += (s, isStart) => raised++;
+                ctrl.SetSelectionTime(2000, 7500);
+            });
+            Assert.Equal(2000, Ui.Run(() => ctrl.SelectionStartMs));
+            Assert.Equal(7500, Ui.Run(() => ctrl.SelectionEndMs));
+            Assert.Equal(0, raised);
+            Ui.Run(() => ctrl.FindForm().Close());
+        }
+
+        [Fact]
+        public void PlayShowsFramesUntilStopVideoPlayer()
+        {
+            var ctrl = Show(MakeVideo("plain", "testsrc=size=320x240:rate=25", "null"));
+            int changes = 0;
+            var lblTime = Ui.Find<Label>(ctrl, "lblTime");
+            Ui.Run(() =>
+            {
+                ctrl.IsVideoPlayingChanged += s => changes++;
+                Call(ctrl, "btnPlay_Click", null, EventArgs.Empty);
+            });
+            Assert.True(Ui.Run(() => ctrl.IsPlaying));
+            Ui.WaitFor(() => lblTime.Text.StartsWith("00:00:01"));
+            Ui.Run(() => ctrl.StopVideoPlayer());
+            Assert.Equal(2, changes);
+            Assert.False(Ui.Run(() => ctrl.PlayingVideo));
+            Ui.Run(() => ctrl.FindForm().Close());
+        }
+
+        [Fact]
+        public void NoBoxPastTheLimitAndTheTrialIsTold()
+        {
+            var ctrl = Show(MakeVideo("plain", "testsrc=size=320x240:rate=25", "null"));
+            var select = Ui.Find<SelectCtrl>(ctrl, "selectCtrl");
+            var rects = new RectangleF[App.MaxSelectorNum];
+            for (int i = 0; i < rects.Length; i++)
+            {
+                rects[i] = new RectangleF(0.1f * i, 0.1f, 0.05f, 0.05f);
+            }
+            Ui.Run(() => ctrl.SelectorRects = rects);
+            int dialogs = Ui.Dialogs.Count;
+            Ui.Post(() => Call(select, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 50, 150, 0)));
+            Ui.WaitFor(() => Ui.Dialogs.Count > dialogs);
+            Ui.Run(() => Call(select, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 120, 200, 0)));
+            Assert.Equal(App.Name, Ui.Dialogs[dialogs]);
+            Assert.Equal(rects, Ui.Run(() => ctrl.SelectorRects));
+            Ui.Run(() => ctrl.FindForm().Close());
+        }
+
+        [Fact]
+        public void PreviewFrameLosesTheLogoOfTheSectionAtThatTime()
+        {
+            var file = MakeVideo("logo", "color=c=0x3050a0:size=320x240:rate=25",
+                "drawbox=x=40:y=40:w=48:h=48:color=white:t=fill:enable='lt(t,5)',drawbox=x=220:y=150:w=48:h=48:color=white:t=fill:enable='gte(t,5)'");
+            SectionDataMgr.AddData(file, new Section { ID = 0, StartTime = 0, EndTime = 5000, Rects = new[] { new RectangleF(0.1f, 0.15f, 0.18f, 0.23f) } });
+            SectionDataMgr.AddData(file, new Section { ID = 1, StartTime = 5000, EndTime = 10000, Rects = new[] { new RectangleF(0.66f, 0.6f, 0.18f, 0.23f) } });
+            var ctrl = Show(file);
+            Ui.Run(() =>
+            {
+                ctrl.GetAllSectionsCallback = SectionDataMgr.GetSectionDataOfFile;
+                Call(ctrl, "progressBar_ProcessScroll", 0.7);
+            });
+            Assert.Equal(Color.White.ToArgb(), Ui.Run(() => Frame(ctrl).GetPixel(244, 174).ToArgb()));
+            Ui.Run(() => ctrl.IsPreview = true);
+            var logo = Ui.Run(() => Frame(ctrl).GetPixel(244, 174));
+            Assert.True(logo.R < 100 && logo.B > 120, "logo still there: " + logo);
+            SectionDataMgr.RemoveData(file);
+            Ui.Run(() => ctrl.FindForm().Close());
+        }
+    }
+}
