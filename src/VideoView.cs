@@ -339,6 +339,7 @@ namespace Zenvitor.WatermarkRemover {
 				this.pnlBurstOperation.Controls.Remove(burstOperationCtrl);
 				this.burstOperationList.Remove(filePath);
 			}
+			this.ConvertValid = this.IsConverting || this.videoListCtrl.VideoListCount > 0;
 			if (this.videoListCtrl.VideoListCount <= 0)
 			{
 				this.IsGuideVisible = true;
