@@ -241,6 +241,9 @@ namespace Zenvitor.WatermarkRemover {
 				msg.ShowMessageForm(this.FindForm(), ResMgr.Table.MsgBox_Info, ResMgr.Table.CloseForm, LangEx.Get("SetWatermarkRegionTip"), App.Name, MessageFormButtons.OK);
 				return;
 			}
+			// Files without boxes are dropped, so DoConvert counts only files that start, and the
+			// finish dialog still comes when a file without boxes is last in the list.
+			dataList.RemoveAll(d => d.Sections.All(s => s.Rects.Length == 0));
 			this.DoConvert(dataList);
 		}
 		public void StopConvert()
