@@ -115,6 +115,25 @@ namespace Zenvitor.WatermarkRemover.Tests
         }
 
         /// <summary>
+        /// Calls a private method of the target, such as an event handler.
+        /// </summary>
+        public static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        /// <summary>
+        /// Runs ffmpeg with the arguments and waits for it to end.
+        /// </summary>
+        public static void Ffmpeg(string args)
+        {
+            using (var ffmpeg = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ffmpeg", "-v error -y " + args) { UseShellExecute = false }))
+            {
+                ffmpeg.WaitForExit();
+            }
+        }
+
+        /// <summary>
         /// A private field of the owner, such as a menu item or a child control.
         /// </summary>
         public static T Field<T>(object owner, string name)

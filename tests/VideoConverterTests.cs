@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Threading;
@@ -15,10 +14,7 @@ namespace Zenvitor.WatermarkRemover.Tests
         internal static string MakeVideo(int seconds)
         {
             var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
-            using (var ffmpeg = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i testsrc=size=320x240:rate=25 -t " + seconds + " -pix_fmt yuv420p " + file) { UseShellExecute = false }))
-            {
-                ffmpeg.WaitForExit();
-            }
+            Ui.Ffmpeg("-f lavfi -i testsrc=size=320x240:rate=25 -t " + seconds + " -pix_fmt yuv420p " + file);
             return file;
         }
 

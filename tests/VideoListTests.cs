@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Zenvitor.WatermarkRemover.Controls;
@@ -27,14 +25,10 @@ namespace Zenvitor.WatermarkRemover.Tests
         private static string Make(string name, int seconds)
         {
             var file = Path.Combine(Dir, name);
-            Process.Start("ffmpeg", "-v error -f lavfi -i testsrc=size=320x240:rate=25 -t " + seconds + " " + file).WaitForExit();
+            Ui.Ffmpeg("-f lavfi -i testsrc=size=320x240:rate=25 -t " + seconds + " " + file);
             return file;
         }
 
-        private static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
-        }
 
         [Fact]
         public void VideosAreAddedShownClosedAndCleared()
@@ -42,9 +36,9 @@ namespace Zenvitor.WatermarkRemover.Tests
             var form = Ui.ShowMainForm();
             var view = Ui.Find<VideoView>(form, "videoView");
             var list = Ui.Find<VideoListCtrl>(view, "videoListCtrl");
-            Ui.Run(() => Call(form, "btnVideoView_Selected"));
+            Ui.Run(() => Ui.Call(form, "btnVideoView_Selected"));
             // As the open dialog's worker does: the text file is skipped, the last video is shown.
-            Call(view, "ReadVideoFiles", (object)new[] { A, Text, B });
+            Ui.Call(view, "ReadVideoFiles", (object)new[] { A, Text, B });
             Assert.Equal(new[] { A, B }, Ui.Run(() => list.videoList.Select(v => v.Key).ToArray()));
             Assert.True(Ui.Run(() => list.videoList.All(v => v.Value.BackImage.Width == 320)));
             Assert.Equal(B, Ui.Run(() => view.GetSelectedFile()));
@@ -52,19 +46,19 @@ namespace Zenvitor.WatermarkRemover.Tests
             Assert.Single(SectionDataMgr.GetSectionDataOfFile(A));
             Assert.Equal(1000, SectionDataMgr.GetSectionDataOfFile(B).Single().EndTime);
 
-            Ui.Run(() => Call(list.videoList[0].Value, "OnClick", EventArgs.Empty));
+            Ui.Run(() => Ui.Call(list.videoList[0].Value, "OnClick", EventArgs.Empty));
             Assert.Equal(A, Ui.Run(() => view.GetSelectedFile()));
-            Ui.Run(() => Call(list.videoList[0].Value, "btnClose_Click", null, EventArgs.Empty));
+            Ui.Run(() => Ui.Call(list.videoList[0].Value, "btnClose_Click", null, EventArgs.Empty));
             Assert.Equal(B, Ui.Run(() => view.GetSelectedFile()));
             Assert.Empty(SectionDataMgr.GetSectionDataOfFile(A));
 
-            Ui.Run(() => Call(view, "btnClear_Click", null, EventArgs.Empty));
+            Ui.Run(() => Ui.Call(view, "btnClear_Click", null, EventArgs.Empty));
             Assert.True(Ui.Run(() => view.IsGuideVisible && list.VideoListCount == 0 && view.GetSelectedFile() == null));
             // A cleared file added again starts with one section, not two.
-            Call(view, "ReadVideoFiles", (object)new[] { B });
+            Ui.Call(view, "ReadVideoFiles", (object)new[] { B });
             Assert.Single(SectionDataMgr.GetSectionDataOfFile(B));
-            Ui.Run(() => Call(view, "btnClear_Click", null, EventArgs.Empty));
-            Ui.Run(() => Call(form, "btnImageView_Selected"));
+            Ui.Run(() => Ui.Call(view, "btnClear_Click", null, EventArgs.Empty));
+            Ui.Run(() => Ui.Call(form, "btnImageView_Selected"));
         }
 
         [Fact]
@@ -145,7 +139,7 @@ namespace Zenvitor.WatermarkRemover.Tests
             var form = new Form();
             form.Controls.Add(boc);
             form.Show();
-            Call(boc, "btnAddSection_Click", null, EventArgs.Empty);
+            Ui.Call(boc, "btnAddSection_Click", null, EventArgs.Empty);
             return boc;
         }
 

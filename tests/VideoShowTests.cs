@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
@@ -18,10 +17,7 @@ namespace Zenvitor.WatermarkRemover.Tests
         private static string MakeVideo(string name, string source, string filter)
         {
             var file = Path.Combine(Path.GetTempPath(), "videoshow-" + name + ".mp4");
-            using (var ffmpeg = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -n -f lavfi -i " + source + " -t 10 -vf \"" + filter + "\" -pix_fmt yuv420p " + file) { UseShellExecute = false }))
-            {
-                ffmpeg.WaitForExit();
-            }
+            Ui.Ffmpeg("-f lavfi -i " + source + " -t 10 -vf \"" + filter + "\" -pix_fmt yuv420p " + file);
             return file;
         }
 
@@ -37,10 +33,6 @@ namespace Zenvitor.WatermarkRemover.Tests
             });
         }
 
-        private static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-        }
 
         private static Bitmap Frame(VideoShowCtrl ctrl)
         {
@@ -72,7 +64,7 @@ namespace Zenvitor.WatermarkRemover.Tests
             Ui.Run(() =>
             {
                 ctrl.IsVideoPlayingChanged += s => changes++;
-                Call(ctrl, "btnPlay_Click", null, EventArgs.Empty);
+                Ui.Call(ctrl, "btnPlay_Click", null, EventArgs.Empty);
             });
             Assert.True(Ui.Run(() => ctrl.IsPlaying));
             Ui.WaitFor(() => lblTime.Text.StartsWith("00:00:01"));
@@ -94,9 +86,9 @@ namespace Zenvitor.WatermarkRemover.Tests
             }
             Ui.Run(() => ctrl.SelectorRects = rects);
             int dialogs = Ui.Dialogs.Count;
-            Ui.Post(() => Call(select, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 50, 150, 0)));
+            Ui.Post(() => Ui.Call(select, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 50, 150, 0)));
             Ui.WaitFor(() => Ui.Dialogs.Count > dialogs);
-            Ui.Run(() => Call(select, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 120, 200, 0)));
+            Ui.Run(() => Ui.Call(select, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 120, 200, 0)));
             Assert.Equal(App.Name, Ui.Dialogs[dialogs]);
             Assert.Equal(rects, Ui.Run(() => ctrl.SelectorRects));
             Ui.Run(() => ctrl.FindForm().Close());
@@ -113,7 +105,7 @@ namespace Zenvitor.WatermarkRemover.Tests
             Ui.Run(() =>
             {
                 ctrl.GetAllSectionsCallback = SectionDataMgr.GetSectionDataOfFile;
-                Call(ctrl, "progressBar_ProcessScroll", 0.7);
+                Ui.Call(ctrl, "progressBar_ProcessScroll", 0.7);
             });
             Assert.Equal(Color.White.ToArgb(), Ui.Run(() => Frame(ctrl).GetPixel(244, 174).ToArgb()));
             Ui.Run(() => ctrl.IsPreview = true);

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Xunit;
 using Zenvitor.WatermarkRemover.Controls;
 using Zenvitor.WatermarkRemover.WXFFMPEG;
@@ -15,28 +13,16 @@ namespace Zenvitor.WatermarkRemover.Tests
     {
         private static readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vv" + Guid.NewGuid().ToString("N"))).FullName;
 
-        private static void Ffmpeg(string args)
-        {
-            using (var ffmpeg = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -y " + args) { UseShellExecute = false }))
-            {
-                ffmpeg.WaitForExit();
-            }
-        }
-
         private static Color Pixel(string file, string time, int x, int y)
         {
             var png = Path.Combine(Dir, Guid.NewGuid().ToString("N") + ".png");
-            Ffmpeg("-ss " + time + " -i \"" + file + "\" -frames:v 1 " + png);
+            Ui.Ffmpeg("-ss " + time + " -i \"" + file + "\" -frames:v 1 " + png);
             using (var bitmap = new Bitmap(png))
             {
                 return bitmap.GetPixel(x, y);
             }
         }
 
-        private static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
-        }
 
         /// <summary>
         /// A logo video with a box whose section ends at 1.5 s by its end gripper, then a video without
@@ -47,16 +33,16 @@ namespace Zenvitor.WatermarkRemover.Tests
         {
             var logo = Path.Combine(Dir, "logo.mp4");
             var plain = Path.Combine(Dir, "plain.mp4");
-            Ffmpeg("-f lavfi -i color=c=0x3050a0:size=320x240:rate=25 -t 10 -vf drawbox=x=40:y=40:w=48:h=48:color=white:t=fill -pix_fmt yuv420p " + logo);
-            Ffmpeg("-f lavfi -i testsrc=size=320x240:rate=25 -t 2 -pix_fmt yuv420p " + plain);
+            Ui.Ffmpeg("-f lavfi -i color=c=0x3050a0:size=320x240:rate=25 -t 10 -vf drawbox=x=40:y=40:w=48:h=48:color=white:t=fill -pix_fmt yuv420p " + logo);
+            Ui.Ffmpeg("-f lavfi -i testsrc=size=320x240:rate=25 -t 2 -pix_fmt yuv420p " + plain);
             AppConfig.ConvertConcurrent = 1;
             AppConfig.ConvertOpenFolderOnFinish = true;
             var form = Ui.ShowMainForm();
             var view = Ui.Find<VideoView>(form, "videoView");
             var list = Ui.Find<VideoListCtrl>(view, "videoListCtrl");
-            Ui.Run(() => Call(form, "btnVideoView_Selected"));
-            Call(view, "ReadVideoFiles", (object)new[] { logo, plain });
-            Ui.Run(() => Call(list.videoList[0].Value, "OnClick", EventArgs.Empty));
+            Ui.Run(() => Ui.Call(form, "btnVideoView_Selected"));
+            Ui.Call(view, "ReadVideoFiles", (object)new[] { logo, plain });
+            Ui.Run(() => Ui.Call(list.videoList[0].Value, "OnClick", EventArgs.Empty));
             var show = Ui.Run(() => Ui.Field<Dictionary<string, VideoShowCtrl>>(view, "videoShowCtrlList")[logo]);
             var boc = Ui.Run(() => Ui.Field<Dictionary<string, BurstOperationCtrl>>(view, "burstOperationList")[logo]);
             var bar = Ui.Find<PlayerProgressBar>(show, "progressBar");
@@ -70,7 +56,7 @@ namespace Zenvitor.WatermarkRemover.Tests
             Assert.Equal(1500, SectionDataMgr.GetSectionDataOfFile(logo).Single().EndTime);
 
             int dialogs = Ui.Dialogs.Count;
-            Ui.Post(() => Call(form, "btnConvert_Click", null, EventArgs.Empty));
+            Ui.Post(() => Ui.Call(form, "btnConvert_Click", null, EventArgs.Empty));
             Ui.WaitFor(() => Ui.Dialogs.Skip(dialogs).Contains(LangEx.Get("Finished")));
             Assert.Equal(new[] { "√", null }, Ui.Run(() => list.videoList.Select(v => v.Value.Progress).ToArray()));
             var output = Ui.Run(() => Ui.Field<string>(view, "lastFinishedFile"));
@@ -80,8 +66,8 @@ namespace Zenvitor.WatermarkRemover.Tests
             var after = Pixel(output, "2.5", 64, 64);
             Assert.True(after.R > 240 && after.B > 240, "logo gone outside its section: " + after);
             Assert.False(File.Exists(Path.Combine(Dir, "plain_removed.mp4")));
-            Ui.Run(() => Call(view, "btnClear_Click", null, EventArgs.Empty));
-            Ui.Run(() => Call(form, "btnImageView_Selected"));
+            Ui.Run(() => Ui.Call(view, "btnClear_Click", null, EventArgs.Empty));
+            Ui.Run(() => Ui.Call(form, "btnImageView_Selected"));
         }
     }
 }
