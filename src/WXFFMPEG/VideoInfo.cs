@@ -33,7 +33,7 @@ namespace Zenvitor.WatermarkRemover.WXFFMPEG
         /// </summary>
         public bool Initialize()
         {
-            var output = Run("ffprobe", "-v error -select_streams v:0 -show_entries stream=width,height:format=duration -of default=noprint_wrappers=1", file);
+            var output = Run("ffprobe", "-v error -select_streams v:0 -show_entries stream=width,height:format=duration -of default=noprint_wrappers=1 " + Quote(file));
             foreach (var line in output.Split('\n'))
             {
                 var parts = line.Trim().Split('=');
@@ -60,7 +60,7 @@ namespace Zenvitor.WatermarkRemover.WXFFMPEG
         public string GetFirstImage()
         {
             var image = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
-            Run("ffmpeg", "-v error -y -i", file, "-frames:v 1", image);
+            Run("ffmpeg", "-v error -y -i " + Quote(file) + " -frames:v 1 " + Quote(image));
             return File.Exists(image) ? image : null;
         }
 
@@ -118,7 +118,7 @@ namespace Zenvitor.WatermarkRemover.WXFFMPEG
         }
 
         /// <summary>
-        /// Starts a program with its output redirected; each file argument is quoted.
+        /// Starts a program with its input and output redirected.
         /// </summary>
         internal static Process Start(string program, string args)
         {
@@ -138,16 +138,10 @@ namespace Zenvitor.WatermarkRemover.WXFFMPEG
         }
 
         /// <summary>
-        /// Runs the program to its end and returns what it printed. Arguments alternate between
-        /// options and files: "opts", file, "opts", file...
+        /// Runs the program to its end and returns what it printed.
         /// </summary>
-        private static string Run(string program, params string[] parts)
+        private static string Run(string program, string args)
         {
-            var args = "";
-            for (int i = 0; i < parts.Length; i++)
-            {
-                args += (i % 2 == 1 ? Quote(parts[i]) : parts[i]) + " ";
-            }
             using (var process = Start(program, args))
             {
                 process.StandardInput.Close();
