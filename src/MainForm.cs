@@ -807,7 +807,7 @@ namespace Zenvitor.WatermarkRemover
             this.txtOutputFolder.BackColor = System.Drawing.Color.White;
             this.txtOutputFolder.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtOutputFolder.Enabled = false;
-            this.txtOutputFolder.ForeColor = System.Drawing.Color.Transparent;
+            this.txtOutputFolder.ForeColor = System.Drawing.SystemColors.GrayText;
             this.txtOutputFolder.Location = new System.Drawing.Point(349, 25);
             this.txtOutputFolder.Name = "txtOutputFolder";
             this.txtOutputFolder.ReadOnly = true;
