@@ -237,7 +237,7 @@ namespace Zenvitor.WatermarkRemover
                         300000);
                     imageCtrl.OperationBegin += delegate
                     {
-                        toolTip?.RemoveAll();
+                        toolTip?.Hide(this.pnlPic);
                     };
                 }
             }
