@@ -4,15 +4,28 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
+using log4net;
 using Microsoft.Win32;
 
 namespace Zenvitor.CommUtilities
 {
     public static class Utils
     {
+        private static readonly ILog log = LogManager.GetLogger(typeof(Utils));
+
+        /// <summary>
+        /// A folder that cannot be made is only logged; callers check that it exists.
+        /// </summary>
         public static void CreateDirectory(string dir, string unused)
         {
-            Directory.CreateDirectory(dir);
+            try
+            {
+                Directory.CreateDirectory(dir);
+            }
+            catch (Exception e)
+            {
+                log.WarnFormat("Cannot create {0}: {1}", dir, e.Message);
+            }
         }
 
         public static void WriteRegistry(string appName, string valueName, string value)
