@@ -865,6 +865,9 @@ namespace Zenvitor.WatermarkRemover {
 					return;
 				}
 			}
+			// An empty file holds the name, so the next file of the batch is numbered past it;
+			// ffmpeg writes over it.
+			File.Create(dstFile).Dispose();
 			var videoConverter = new VideoConverter
 			{
 				SrcFile = data.File,
