@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Threading;
 
@@ -155,6 +156,10 @@ namespace Zenvitor.WatermarkRemover.WXFFMPEG
             lock (errorLines)
             {
                 LastError = string.Join(Environment.NewLine, errorLines);
+            }
+            if (stopping || ffmpeg.ExitCode != 0)
+            {
+                File.Delete(DstFile);
             }
             SetState(stopping ? ConvertState.Stopped : ffmpeg.ExitCode == 0 ? ConvertState.Completed : ConvertState.Errored);
             ffmpeg.Dispose();
