@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Zenvitor.WatermarkRemover
@@ -12,11 +13,12 @@ namespace Zenvitor.WatermarkRemover
         public static event Action LanguageChanged = delegate { };
 
         /// <summary>
-        /// Adds one item per language file, named by its LanguageName text, the current one checked.
+        /// Adds one item per language file, English first and then by file name, named by its
+        /// LanguageName text, the current one checked.
         /// </summary>
         public static void LoadUILangItems(ToolStripMenuItem languageMenu)
         {
-            foreach (var file in Directory.GetFiles(LangEx.LanguageDir, "*.txt"))
+            foreach (var file in Directory.GetFiles(LangEx.LanguageDir, "*.txt").OrderBy(f => Path.GetFileName(f) != "en-US.txt").ThenBy(f => f, StringComparer.Ordinal))
             {
                 var language = Path.GetFileNameWithoutExtension(file);
                 string name;
