@@ -27,9 +27,6 @@ namespace Zenvitor.WatermarkRemover.Controls
             }
         }
 
-        /// <summary>
-        /// Drawn right of the image.
-        /// </summary>
         public string CheckText { get; set; }
 
         public event EventHandler IsCheckedChanged = delegate { };
@@ -45,15 +42,6 @@ namespace Zenvitor.WatermarkRemover.Controls
         {
             IsChecked = !IsChecked;
             base.OnClick(e);
-        }
-
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            base.OnPaint(e);
-            if (!string.IsNullOrEmpty(CheckText))
-            {
-                TextRenderer.DrawText(e.Graphics, CheckText, Font, new Point((Width + ImageSize.Width) / 2 + 2, (Height - Font.Height) / 2), ForeColor);
-            }
         }
 
         private void UpdateImages()

@@ -33,9 +33,6 @@ namespace Zenvitor.WatermarkRemover.Controls
             }
         }
 
-        /// <summary>
-        /// Drawn over the image while selected.
-        /// </summary>
         public Image ImageSelected { get; set; }
 
         /// <summary>
@@ -71,10 +68,6 @@ namespace Zenvitor.WatermarkRemover.Controls
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (IsSelected && ImageSelected != null)
-            {
-                e.Graphics.DrawImage(ImageSelected, new Rectangle((Width - ImageSize.Width) / 2, (Height - ImageSize.Height) / 2, ImageSize.Width, ImageSize.Height));
-            }
             if (!string.IsNullOrEmpty(Title))
             {
                 var textTop = (Height + ImageSize.Height) / 2;
