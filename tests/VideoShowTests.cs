@@ -75,6 +75,24 @@ namespace Zenvitor.WatermarkRemover.Tests
         }
 
         [Fact]
+        public void PlayAfterTheEndStartsAgainFromTheBeginning()
+        {
+            var ctrl = Show(MakeVideo("plain", "testsrc=size=320x240:rate=25", "null"));
+            var lblTime = Ui.Find<Label>(ctrl, "lblTime");
+            Ui.Run(() =>
+            {
+                Ui.Call(ctrl, "progressBar_ProcessScroll", 0.97);
+                Ui.Call(ctrl, "btnPlay_Click", null, EventArgs.Empty);
+            });
+            Ui.WaitFor(() => !ctrl.IsPlaying);
+            Assert.Equal("00:00:10 / 00:00:10", Ui.Run(() => lblTime.Text));
+            Ui.Run(() => Ui.Call(ctrl, "btnPlay_Click", null, EventArgs.Empty));
+            Ui.WaitFor(() => lblTime.Text.StartsWith("00:00:00"));
+            Assert.True(Ui.Run(() => ctrl.IsPlaying));
+            Ui.Run(() => ctrl.FindForm().Close());
+        }
+
+        [Fact]
         public void NoBoxPastTheLimitAndTheTrialIsTold()
         {
             var ctrl = Show(MakeVideo("plain", "testsrc=size=320x240:rate=25", "null"));

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
@@ -228,8 +229,9 @@ namespace Zenvitor.WatermarkRemover.Controls
         {
             var filter = isPreview ? VideoConverter.BuildDelogoFilter(GetAllSectionsCallback?.Invoke(VideoFile), VideoWidth, VideoHeight) : "null";
             using (var ffmpeg = VideoInfo.StartFrames(VideoFile, ms, filter, VideoWidth, VideoHeight, 1))
+            using (var output = ffmpeg.StandardOutput)
             {
-                var bitmap = VideoInfo.ReadFrame(ffmpeg.StandardOutput.BaseStream, VideoWidth, VideoHeight);
+                var bitmap = VideoInfo.ReadFrame(output.BaseStream, VideoWidth, VideoHeight);
                 ffmpeg.WaitForExit();
                 // Past the last frame there is none: the last one shown stays.
                 SetFrame(bitmap ?? frame, ms);
@@ -275,7 +277,7 @@ namespace Zenvitor.WatermarkRemover.Controls
             {
                 player?.Kill();
             }
-            catch (InvalidOperationException)
+            catch (Exception e) when (e is InvalidOperationException || e is Win32Exception)
             {
                 // It has already ended.
             }
@@ -318,6 +320,9 @@ namespace Zenvitor.WatermarkRemover.Controls
                 {
                     if (player == ffmpeg)
                     {
+                        // At the end: the bar and the time go to the end, and Play starts again
+                        // from the beginning.
+                        SetFrame(frame, duration);
                         StopVideoPlayer();
                     }
                 });
@@ -328,6 +333,7 @@ namespace Zenvitor.WatermarkRemover.Controls
             }
             finally
             {
+                ffmpeg.StandardOutput.Dispose();
                 ffmpeg.Dispose();
             }
         }

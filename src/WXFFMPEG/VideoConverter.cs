@@ -162,6 +162,7 @@ namespace Zenvitor.WatermarkRemover.WXFFMPEG
                 File.Delete(DstFile);
             }
             SetState(stopping ? ConvertState.Stopped : ffmpeg.ExitCode == 0 ? ConvertState.Completed : ConvertState.Errored);
+            ffmpeg.StandardOutput.Dispose();
             ffmpeg.Dispose();
         }
 

@@ -143,11 +143,12 @@ namespace Zenvitor.WatermarkRemover.WXFFMPEG
         private static string Run(string program, string args)
         {
             using (var process = Start(program, args))
+            using (var reader = process.StandardOutput)
             {
                 process.StandardInput.Close();
                 process.ErrorDataReceived += (s, e) => { };
                 process.BeginErrorReadLine();
-                var output = process.StandardOutput.ReadToEnd();
+                var output = reader.ReadToEnd();
                 process.WaitForExit();
                 return output;
             }
