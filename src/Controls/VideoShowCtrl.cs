@@ -232,7 +232,6 @@ namespace Zenvitor.WatermarkRemover.Controls
             using (var output = ffmpeg.StandardOutput)
             {
                 var bitmap = VideoInfo.ReadFrame(output.BaseStream, VideoWidth, VideoHeight);
-                ffmpeg.WaitForExit();
                 // Past the last frame there is none: the last one shown stays.
                 SetFrame(bitmap ?? frame, ms);
             }

@@ -138,7 +138,9 @@ namespace Zenvitor.WatermarkRemover.WXFFMPEG
         }
 
         /// <summary>
-        /// Runs the program to its end and returns what it printed.
+        /// Runs the program to its end and returns what it printed. The end of its output is its
+        /// end: under Mono, WaitForExit also waits for every pending finalizer to run, which the UI
+        /// thread that calls this must not.
         /// </summary>
         private static string Run(string program, string args)
         {
@@ -148,9 +150,7 @@ namespace Zenvitor.WatermarkRemover.WXFFMPEG
                 process.StandardInput.Close();
                 process.ErrorDataReceived += (s, e) => { };
                 process.BeginErrorReadLine();
-                var output = reader.ReadToEnd();
-                process.WaitForExit();
-                return output;
+                return reader.ReadToEnd();
             }
         }
     }
