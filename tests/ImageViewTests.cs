@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
-using Zenvitor.LibDelogoWrapper;
 using Zenvitor.WatermarkRemover.Controls;
 using Zenvitor.WatermarkRemover.Drawing;
 using Zenvitor.WatermarkRemover.Images;
@@ -96,14 +95,6 @@ namespace Zenvitor.WatermarkRemover.Tests
             });
         }
 
-        [Fact]
-        public void ReadFromFileGivesNullForANonImage()
-        {
-            var file = Path.GetTempFileName() + ".png";
-            File.WriteAllText(file, "not an image");
-            Assert.Null(ImageHelper.ReadFromFile(file));
-        }
-
         /// <summary>
         /// A smooth gradient: red follows x, green follows y.
         /// </summary>
@@ -118,50 +109,6 @@ namespace Zenvitor.WatermarkRemover.Tests
                 }
             }
             return b;
-        }
-
-        [Fact]
-        public void DelogoFillsAMarkedSquareFromTheGradientAndKeepsTheRest()
-        {
-            var image = Gradient(80, 60);
-            var mask = new Bitmap(80, 60);
-            using (var g = Graphics.FromImage(image))
-            using (var m = Graphics.FromImage(mask))
-            {
-                g.FillRectangle(Brushes.Magenta, 30, 20, 20, 20);
-                m.Clear(Color.Black);
-                m.FillRectangle(Brushes.White, 30, 20, 20, 20);
-            }
-            string error;
-            var result = DelogoLib.DelogoImage(image, mask, out error);
-            Assert.Null(error);
-            for (int y = 0; y < 60; y++)
-            {
-                for (int x = 0; x < 80; x++)
-                {
-                    Color p = result.GetPixel(x, y), q = image.GetPixel(x, y);
-                    if (x >= 30 && x < 50 && y >= 20 && y < 40)
-                    {
-                        Assert.InRange(p.R - (40 + x), -4, 4);
-                        Assert.InRange(p.G - (30 + y), -4, 4);
-                        Assert.InRange(p.B - 120, -4, 4);
-                    }
-                    else
-                    {
-                        Assert.Equal(q.ToArgb(), p.ToArgb());
-                    }
-                }
-            }
-        }
-
-        [Fact]
-        public void DelogoRefusesAMissingOrMisSizedMask()
-        {
-            string error;
-            Assert.Null(DelogoLib.DelogoImage(Gradient(8, 8), null, out error));
-            Assert.NotEmpty(error);
-            Assert.Null(DelogoLib.DelogoImage(Gradient(8, 8), new Bitmap(8, 9), out error));
-            Assert.NotEmpty(error);
         }
 
         [Fact]

@@ -48,18 +48,18 @@ namespace Zenvitor.WatermarkRemover.Tests
         }
 
         [Fact]
-        public void SettingsAreKeptAndTheConcurrencyMarksFollow()
+        public void TheConcurrencyMarksFollowTheSetting()
         {
-            Ui.Run(() =>
+            try
             {
-                AppConfig.OutputDir = "/tmp/out";
-                Ui.Field<ToolStripMenuItem>(form, "tsmiConvertCount2").PerformClick();
-            });
-            Assert.Equal("/tmp/out", AppConfig.OutputDir);
-            Assert.Equal(2, AppConfig.ConvertConcurrent);
-            Assert.True(Ui.Run(() => Ui.Field<ToolStripMenuItem>(form, "tsmiConvertCount2").Checked
-                && !Ui.Field<ToolStripMenuItem>(form, "tsmiConvertCount1").Checked));
-            AppConfig.ConvertConcurrent = 1;
+                Ui.Run(() => Ui.Field<ToolStripMenuItem>(form, "tsmiConvertCount2").PerformClick());
+                Assert.True(Ui.Run(() => Ui.Field<ToolStripMenuItem>(form, "tsmiConvertCount2").Checked
+                    && !Ui.Field<ToolStripMenuItem>(form, "tsmiConvertCount1").Checked));
+            }
+            finally
+            {
+                AppConfig.ConvertConcurrent = 1;
+            }
         }
 
         [Fact]

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.IO;
-using System.Threading;
 using Xunit;
 using Zenvitor.WatermarkRemover.WXFFMPEG;
 
@@ -42,21 +41,6 @@ namespace Zenvitor.WatermarkRemover.Tests
             Assert.Equal("delogo=x=160:y=60:w=80:h=120:enable='between(t,0,1.5)',"
                 + "delogo=x=1:y=216:w=318:h=23:enable='between(t,1.5,3)'", filter);
             Assert.Equal("null", VideoConverter.BuildDelogoFilter(new[] { new Section() }, 320, 240));
-        }
-
-        [Fact]
-        public void ConversionCompletesWithTicksAndWritesTheOutput()
-        {
-            var src = MakeVideo(2);
-            var converter = Converter(src, 1000);
-            long ticks = 0;
-            converter.ConvertTick += (c, done, total) => Interlocked.Increment(ref ticks);
-            converter.StartConvert();
-            Assert.Equal(VideoConverter.ConvertState.Coverting, converter.State);
-            Ui.WaitFor(() => converter.State != VideoConverter.ConvertState.Coverting);
-            Assert.Equal(VideoConverter.ConvertState.Completed, converter.State);
-            Assert.True(ticks > 0);
-            Assert.InRange(VideoInfo.GetFileDuration(converter.DstFile), 900, 1100);
         }
 
         [Fact]

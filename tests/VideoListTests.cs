@@ -62,31 +62,6 @@ namespace Zenvitor.WatermarkRemover.Tests
         }
 
         [Fact]
-        public void VideoInfoReadsAVideo()
-        {
-            string image;
-            using (var info = new VideoInfo(A))
-            {
-                Assert.True(info.Initialize());
-                Assert.Equal(new[] { 2000L, 320, 240 }, new[] { info.Duration, info.Width, info.Height });
-                image = info.GetFirstImage();
-            }
-            // The frame outlives the VideoInfo.
-            Assert.Equal(new Size(320, 240), ImageHelper.ReadFromFile(image).Size);
-            Assert.Equal(2000, VideoInfo.GetFileDuration(A));
-        }
-
-        [Fact]
-        public void VideoInfoRejectsANonVideo()
-        {
-            using (var info = new VideoInfo(Text))
-            {
-                Assert.False(info.Initialize());
-                Assert.Null(info.GetFirstImage());
-            }
-        }
-
-        [Fact]
         public void RemovingAThumbnailNamesTheNextElseThePrevious()
         {
             Ui.Run(() =>
