@@ -21,7 +21,7 @@ namespace Zenvitor.WatermarkRemover.Tests
         /// </summary>
         private static void Mouse(Control c, string what, float fx, float fy, int clicks = 1)
         {
-            typeof(Control).GetMethod("OnMouse" + what, Any).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, clicks, (int)(fx * c.Width), (int)(fy * c.Height), 0) });
+            Ui.Call(c, "OnMouse" + what, new MouseEventArgs(MouseButtons.Left, clicks, (int)(fx * c.Width), (int)(fy * c.Height), 0));
         }
 
         private static void Drag(Control c, float x0, float y0, float x1, float y1)
@@ -159,12 +159,11 @@ namespace Zenvitor.WatermarkRemover.Tests
 
             var form = Ui.ShowMainForm();
             var view = Ui.Find<ImageView>(form, "imageView");
-            typeof(ImageView).GetMethod("ReadImageFiles", Any).Invoke(view, new object[] { new[] { file, file + ".txt" } });
+            Ui.Call(view, "ReadImageFiles", (object)new[] { file, file + ".txt" });
             Ui.WaitFor(() => view.GetSelectedFile() == file);
             Ui.Run(() =>
             {
-                var ctrls = (Dictionary<string, ImageShowCtrl>)typeof(ImageView).GetField("imageCtrls", Any).GetValue(view);
-                var overlay = (Control)typeof(ImageShowCtrl).GetField("selectCtrl", Any).GetValue(ctrls[file]);
+                var overlay = Ui.Field<Control>(Ui.Field<Dictionary<string, ImageShowCtrl>>(view, "imageCtrls")[file], "selectCtrl");
                 DrawingOperHelper.drawingMode = DrawingMode.Rect;
                 Drag(overlay, 0.66f, 0.15f, 0.9f, 0.45f);
                 view.Convert();

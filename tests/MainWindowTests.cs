@@ -107,7 +107,7 @@ namespace Zenvitor.WatermarkRemover.Tests
                 Ui.Run(() =>
                 {
                     var m = Message.Create(form.Handle, Win32.WM_COPYDATA, IntPtr.Zero, cds);
-                    typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { m });
+                    Ui.Call(form, "WndProc", m);
                 });
                 Ui.WaitFor(() => form.Visible && form.WindowState == FormWindowState.Normal);
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -131,6 +132,16 @@ namespace Zenvitor.WatermarkRemover.Tests
             {
                 ffmpeg.WaitForExit();
             }
+        }
+
+        /// <summary>
+        /// A video of the given seconds, made by ffmpeg from a lavfi source through a filter.
+        /// </summary>
+        public static string MakeVideo(int seconds, string source = "testsrc=size=320x240:rate=25", string filter = "null")
+        {
+            var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
+            Ffmpeg("-f lavfi -i " + source + " -t " + seconds + " -vf \"" + filter + "\" -pix_fmt yuv420p " + file);
+            return file;
         }
 
         /// <summary>

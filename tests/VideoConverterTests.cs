@@ -7,16 +7,6 @@ namespace Zenvitor.WatermarkRemover.Tests
 {
     public class VideoConverterTests
     {
-        /// <summary>
-        /// A generated video of the given length in seconds.
-        /// </summary>
-        internal static string MakeVideo(int seconds)
-        {
-            var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
-            Ui.Ffmpeg("-f lavfi -i testsrc=size=320x240:rate=25 -t " + seconds + " -pix_fmt yuv420p " + file);
-            return file;
-        }
-
         private static VideoConverter Converter(string src, long endTime)
         {
             return new VideoConverter
@@ -46,7 +36,7 @@ namespace Zenvitor.WatermarkRemover.Tests
         [Fact]
         public void StopEndsTheConversionAsStopped()
         {
-            var converter = Converter(MakeVideo(20), 20000);
+            var converter = Converter(Ui.MakeVideo(20), 20000);
             converter.StartConvert();
             converter.StopConvert();
             Ui.WaitFor(() => converter.State != VideoConverter.ConvertState.Coverting);

@@ -13,22 +13,14 @@ namespace Zenvitor.WatermarkRemover.Tests
     public class VideoListTests
     {
         private static readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vl" + Guid.NewGuid().ToString("N"))).FullName;
-        private static readonly string A = Make("a.mp4", 2);
-        private static readonly string B = Make("b.mp4", 1);
+        private static readonly string A = Ui.MakeVideo(2);
+        private static readonly string B = Ui.MakeVideo(1);
         private static readonly string Text = Path.Combine(Dir, "notes.mp4");
 
         static VideoListTests()
         {
             File.WriteAllText(Text, "not a video");
         }
-
-        private static string Make(string name, int seconds)
-        {
-            var file = Path.Combine(Dir, name);
-            Ui.Ffmpeg("-f lavfi -i testsrc=size=320x240:rate=25 -t " + seconds + " " + file);
-            return file;
-        }
-
 
         [Fact]
         public void VideosAreAddedShownClosedAndCleared()

@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using Zenvitor.WatermarkRemover.Controls;
@@ -11,16 +9,6 @@ namespace Zenvitor.WatermarkRemover.Tests
 {
     public class VideoShowTests
     {
-        /// <summary>
-        /// Ten seconds of video made by ffmpeg from a lavfi source through a filter.
-        /// </summary>
-        private static string MakeVideo(string name, string source, string filter)
-        {
-            var file = Path.Combine(Path.GetTempPath(), "videoshow-" + name + ".mp4");
-            Ui.Ffmpeg("-f lavfi -i " + source + " -t 10 -vf \"" + filter + "\" -pix_fmt yuv420p " + file);
-            return file;
-        }
-
         private static VideoShowCtrl Show(string file)
         {
             return Ui.Run(() =>
@@ -36,13 +24,13 @@ namespace Zenvitor.WatermarkRemover.Tests
 
         private static Bitmap Frame(VideoShowCtrl ctrl)
         {
-            return (Bitmap)typeof(VideoShowCtrl).GetField("frame", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ctrl);
+            return Ui.Field<Bitmap>(ctrl, "frame");
         }
 
         [Fact]
         public void SetSelectionTimeSetsTheGrippersWithoutRaisingTheirEvent()
         {
-            var ctrl = Show(MakeVideo("plain", "testsrc=size=320x240:rate=25", "null"));
+            var ctrl = Show(Ui.MakeVideo(10));
             int raised = 0;
             Ui.Run(() =>
             {
@@ -58,7 +46,7 @@ namespace Zenvitor.WatermarkRemover.Tests
         [Fact]
         public void PlayShowsFramesUntilStopVideoPlayer()
         {
-            var ctrl = Show(MakeVideo("plain", "testsrc=size=320x240:rate=25", "null"));
+            var ctrl = Show(Ui.MakeVideo(10));
             int changes = 0;
             var lblTime = Ui.Find<Label>(ctrl, "lblTime");
             Ui.Run(() =>
@@ -77,7 +65,7 @@ namespace Zenvitor.WatermarkRemover.Tests
         [Fact]
         public void NoBoxPastTheLimitAndTheTrialIsTold()
         {
-            var ctrl = Show(MakeVideo("plain", "testsrc=size=320x240:rate=25", "null"));
+            var ctrl = Show(Ui.MakeVideo(10));
             var select = Ui.Find<SelectCtrl>(ctrl, "selectCtrl");
             var rects = new RectangleF[App.MaxSelectorNum];
             for (int i = 0; i < rects.Length; i++)
@@ -97,7 +85,7 @@ namespace Zenvitor.WatermarkRemover.Tests
         [Fact]
         public void PreviewFrameLosesTheLogoOfTheSectionAtThatTime()
         {
-            var file = MakeVideo("logo", "color=c=0x3050a0:size=320x240:rate=25",
+            var file = Ui.MakeVideo(10, "color=c=0x3050a0:size=320x240:rate=25",
                 "drawbox=x=40:y=40:w=48:h=48:color=white:t=fill:enable='lt(t,5)',drawbox=x=220:y=150:w=48:h=48:color=white:t=fill:enable='gte(t,5)'");
             SectionDataMgr.AddData(file, new Section { ID = 0, StartTime = 0, EndTime = 5000, Rects = new[] { new RectangleF(0.1f, 0.15f, 0.18f, 0.23f) } });
             SectionDataMgr.AddData(file, new Section { ID = 1, StartTime = 5000, EndTime = 10000, Rects = new[] { new RectangleF(0.66f, 0.6f, 0.18f, 0.23f) } });

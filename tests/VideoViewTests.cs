@@ -31,10 +31,8 @@ namespace Zenvitor.WatermarkRemover.Tests
         [Fact]
         public void ConvertCleansTheBoxInItsSectionAndOffersTheFolderAfterTheLastFile()
         {
-            var logo = Path.Combine(Dir, "logo.mp4");
-            var plain = Path.Combine(Dir, "plain.mp4");
-            Ui.Ffmpeg("-f lavfi -i color=c=0x3050a0:size=320x240:rate=25 -t 10 -vf drawbox=x=40:y=40:w=48:h=48:color=white:t=fill -pix_fmt yuv420p " + logo);
-            Ui.Ffmpeg("-f lavfi -i testsrc=size=320x240:rate=25 -t 2 -pix_fmt yuv420p " + plain);
+            var logo = Ui.MakeVideo(10, "color=c=0x3050a0:size=320x240:rate=25", "drawbox=x=40:y=40:w=48:h=48:color=white:t=fill");
+            var plain = Ui.MakeVideo(2);
             AppConfig.ConvertConcurrent = 1;
             AppConfig.ConvertOpenFolderOnFinish = true;
             var form = Ui.ShowMainForm();
@@ -50,7 +48,7 @@ namespace Zenvitor.WatermarkRemover.Tests
             {
                 show.SelectorRects = new[] { new RectangleF(0.1f, 0.13f, 0.2f, 0.27f) };
                 // As a drag of the end gripper sets it.
-                typeof(PlayerProgressBar).GetProperty("SelectionEndPercent").SetValue(bar, 0.15);
+                Ui.Call(bar, "set_SelectionEndPercent", 0.15);
             });
             Assert.Equal("00:00:01.500", Ui.Run(() => boc.Controls["pnlSections"].Controls[0].Controls["txtEnd"].Text));
             Assert.Equal(1500, SectionDataMgr.GetSectionDataOfFile(logo).Single().EndTime);
@@ -65,7 +63,7 @@ namespace Zenvitor.WatermarkRemover.Tests
             Assert.True(cleaned.R < 100 && cleaned.B > 120, "logo still there: " + cleaned);
             var after = Pixel(output, "2.5", 64, 64);
             Assert.True(after.R > 240 && after.B > 240, "logo gone outside its section: " + after);
-            Assert.False(File.Exists(Path.Combine(Dir, "plain_removed.mp4")));
+            Assert.False(File.Exists(Path.ChangeExtension(plain, null) + "_removed.mp4"));
             Ui.Run(() => Ui.Call(view, "btnClear_Click", null, EventArgs.Empty));
             Ui.Run(() => Ui.Call(form, "btnImageView_Selected"));
         }
