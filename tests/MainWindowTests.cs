@@ -16,7 +16,7 @@ namespace Zenvitor.WatermarkRemover.Tests
         public void MainWindowOpensOnTheImageViewAfterTheTrialReminder()
         {
             Assert.Equal(App.Name, Ui.Run(() => form.Text));
-            Assert.Contains("Trial", Ui.Dialogs);
+            Assert.Contains("Trial", Ui.StartDialogs);
             Assert.True(Ui.Run(() => Ui.Find<ImageView>(form, "imageView").Visible));
             Assert.False(Ui.Run(() => Ui.Find<VideoView>(form, "videoView").Visible));
         }

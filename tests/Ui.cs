@@ -22,6 +22,11 @@ namespace Zenvitor.WatermarkRemover.Tests
         public static readonly List<string> Dialogs = new List<string>();
 
         /// <summary>
+        /// The dialogs that came while the main window first opened.
+        /// </summary>
+        public static List<string> StartDialogs;
+
+        /// <summary>
         /// Started by the first call, outside the type's initializer, which the UI thread would
         /// otherwise wait for.
         /// </summary>
@@ -105,8 +110,13 @@ namespace Zenvitor.WatermarkRemover.Tests
         public static MainForm ShowMainForm()
         {
             var form = Run(() => MainForm.Instance);
+            int dialogs = Dialogs.Count;
             Run(() => form.Show());
             WaitFor(() => form.Visible && Application.OpenForms.Cast<Form>().All(f => !f.Modal));
+            if (StartDialogs == null)
+            {
+                StartDialogs = Dialogs.Skip(dialogs).ToList();
+            }
             return form;
         }
 
