@@ -3,9 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using Zenvitor.CommUtilities;
 using Zenvitor.WatermarkRemover.Controls;
 using Zenvitor.WatermarkRemover.Drawing;
 using Zenvitor.WatermarkRemover.Images;
@@ -14,8 +15,6 @@ namespace Zenvitor.WatermarkRemover.Tests
 {
     public class ImageViewTests
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-
         /// <summary>
         /// Presses, moves and releases the mouse on the overlay at fractions of its size.
         /// </summary>
@@ -134,21 +133,13 @@ namespace Zenvitor.WatermarkRemover.Tests
             }
         }
 
-        [Fact]
-        public void TheTrialCountSurvivesANewRead()
+        /// <summary>
+        /// A gradient photo with a red logo, written to a new folder and opened in the main window's
+        /// image view with the logo boxed.
+        /// </summary>
+        private static ImageView OpenBoxedPhoto(MainForm form)
         {
-            var trial = typeof(App).Assembly.GetType("Zenvitor.WatermarkRemover.TrialHelper");
-            var read = trial.GetMethod("GetImageRemoveWatermarkCount", Any);
-            int before = (int)read.Invoke(null, null);
-            trial.GetMethod("SaveImageRemoveWatermarkCount", Any).Invoke(null, null);
-            Assert.Equal(before + 1, (int)read.Invoke(null, null));
-        }
-
-        [Fact]
-        public void ConvertRemovesTheBoxedLogoAndSavesNextToTheImage()
-        {
-            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
-            var file = Path.Combine(dir, "photo.png");
+            var file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName, "photo.png");
             var image = Gradient(200, 100);
             using (var g = Graphics.FromImage(image))
             {
@@ -157,25 +148,64 @@ namespace Zenvitor.WatermarkRemover.Tests
             image.Save(file);
             AppConfig.OutputInSameDir = true;
 
-            var form = Ui.ShowMainForm();
             var view = Ui.Find<ImageView>(form, "imageView");
+            Ui.Run(() => Ui.Call(form, "btnImageView_Selected"));
             Ui.Call(view, "ReadImageFiles", (object)new[] { file, file + ".txt" });
             Ui.WaitFor(() => view.GetSelectedFile() == file);
             Ui.Run(() =>
             {
-                var overlay = Ui.Field<Control>(Ui.Field<Dictionary<string, ImageShowCtrl>>(view, "imageCtrls")[file], "selectCtrl");
                 DrawingOperHelper.drawingMode = DrawingMode.Rect;
-                Drag(overlay, 0.66f, 0.15f, 0.9f, 0.45f);
-                view.Convert();
+                Drag(Ui.Field<Control>(Ui.Field<Dictionary<string, ImageShowCtrl>>(view, "imageCtrls")[file], "selectCtrl"), 0.66f, 0.15f, 0.9f, 0.45f);
             });
+            return view;
+        }
+
+        [Fact]
+        public void ConvertRemovesTheBoxedLogoAndSavesNextToTheImage()
+        {
+            var view = OpenBoxedPhoto(Ui.ShowMainForm());
+            var file = Ui.Run(() => view.GetSelectedFile());
+            Ui.Run(() => view.Convert());
             var grid = Ui.Find<DataGridView>(view, "dgvList");
             Ui.WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Any(r => r.Tag as string == file && LangEx.Get("Successful").Equals(r.Cells[1].Value)));
 
-            var result = new Bitmap(Path.Combine(dir, "photo_removed.png"));
+            var result = new Bitmap(Path.Combine(Path.GetDirectoryName(file), "photo_removed.png"));
             var logo = result.GetPixel(155, 30);
             Assert.InRange(logo.R - 195, -6, 6);
             Assert.InRange(logo.G - 60, -6, 6);
-            Assert.Equal(image.GetPixel(40, 70), result.GetPixel(40, 70));
+            Assert.Equal(new Bitmap(file).GetPixel(40, 70), result.GetPixel(40, 70));
+        }
+
+        /// <summary>
+        /// After three saved images the main window's Convert only shows the trial reminder.
+        /// </summary>
+        [Fact]
+        public void ConvertPastTheTrialShowsTheReminderAndSavesNothing()
+        {
+            var stored = Utils.GetRegistry(App.CommonName, "ImageRemoveWatermark", "");
+            var form = Ui.ShowMainForm();
+            var view = OpenBoxedPhoto(form);
+            var file = Ui.Run(() => view.GetSelectedFile());
+            try
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    TrialHelper.SaveImageRemoveWatermarkCount();
+                }
+                int dialogs = Ui.Dialogs.Count;
+                Ui.Post(() => Ui.Call(form, "btnConvert_Click", null, EventArgs.Empty));
+                Ui.WaitFor(() => Ui.Dialogs.Skip(dialogs).Contains("Trial"));
+                // A conversion would have saved the photo by now.
+                Thread.Sleep(1000);
+                Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(file), "photo_removed.png")));
+            }
+            finally
+            {
+                // TrialHelper reads the count once: the stored value is put back and read again.
+                Utils.WriteRegistry(App.CommonName, "ImageRemoveWatermark", stored);
+                typeof(TrialHelper).TypeInitializer.Invoke(null, null);
+                Ui.Run(() => Ui.Call(view, "btnClear_Click", null, EventArgs.Empty));
+            }
         }
     }
 }
