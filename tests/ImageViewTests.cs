@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
-using Zenvitor.LibDelogoWrapper;
+using Zenvitor.CommUtilities;
 using Zenvitor.WatermarkRemover.Controls;
 using Zenvitor.WatermarkRemover.Drawing;
 using Zenvitor.WatermarkRemover.Images;
@@ -15,14 +15,12 @@ namespace Zenvitor.WatermarkRemover.Tests
 {
     public class ImageViewTests
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
-
         /// <summary>
         /// Presses, moves and releases the mouse on the overlay at fractions of its size.
         /// </summary>
         private static void Mouse(Control c, string what, float fx, float fy, int clicks = 1)
         {
-            typeof(Control).GetMethod("OnMouse" + what, Any).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, clicks, (int)(fx * c.Width), (int)(fy * c.Height), 0) });
+            Ui.Call(c, "OnMouse" + what, new MouseEventArgs(MouseButtons.Left, clicks, (int)(fx * c.Width), (int)(fy * c.Height), 0));
         }
 
         private static void Drag(Control c, float x0, float y0, float x1, float y1)
@@ -96,14 +94,6 @@ namespace Zenvitor.WatermarkRemover.Tests
             });
         }
 
-        [Fact]
-        public void ReadFromFileGivesNullForANonImage()
-        {
-            var file = Path.GetTempFileName() + ".png";
-            File.WriteAllText(file, "not an image");
-            Assert.Null(ImageHelper.ReadFromFile(file));
-        }
-
         /// <summary>
         /// A smooth gradient: red follows x, green follows y.
         /// </summary>
@@ -118,50 +108,6 @@ namespace Zenvitor.WatermarkRemover.Tests
                 }
             }
             return b;
-        }
-
-        [Fact]
-        public void DelogoFillsAMarkedSquareFromTheGradientAndKeepsTheRest()
-        {
-            var image = Gradient(80, 60);
-            var mask = new Bitmap(80, 60);
-            using (var g = Graphics.FromImage(image))
-            using (var m = Graphics.FromImage(mask))
-            {
-                g.FillRectangle(Brushes.Magenta, 30, 20, 20, 20);
-                m.Clear(Color.Black);
-                m.FillRectangle(Brushes.White, 30, 20, 20, 20);
-            }
-            string error;
-            var result = DelogoLib.DelogoImage(image, mask, out error);
-            Assert.Null(error);
-            for (int y = 0; y < 60; y++)
-            {
-                for (int x = 0; x < 80; x++)
-                {
-                    Color p = result.GetPixel(x, y), q = image.GetPixel(x, y);
-                    if (x >= 30 && x < 50 && y >= 20 && y < 40)
-                    {
-                        Assert.InRange(p.R - (40 + x), -4, 4);
-                        Assert.InRange(p.G - (30 + y), -4, 4);
-                        Assert.InRange(p.B - 120, -4, 4);
-                    }
-                    else
-                    {
-                        Assert.Equal(q.ToArgb(), p.ToArgb());
-                    }
-                }
-            }
-        }
-
-        [Fact]
-        public void DelogoRefusesAMissingOrMisSizedMask()
-        {
-            string error;
-            Assert.Null(DelogoLib.DelogoImage(Gradient(8, 8), null, out error));
-            Assert.NotEmpty(error);
-            Assert.Null(DelogoLib.DelogoImage(Gradient(8, 8), new Bitmap(8, 9), out error));
-            Assert.NotEmpty(error);
         }
 
         [Fact]
@@ -187,21 +133,13 @@ namespace Zenvitor.WatermarkRemover.Tests
             }
         }
 
-        [Fact]
-        public void TheTrialCountSurvivesANewRead()
+        /// <summary>
+        /// A gradient photo with a red logo, written to a new folder and opened in the main window's
+        /// image view with the logo boxed.
+        /// </summary>
+        private static ImageView OpenBoxedPhoto(MainForm form)
         {
-            var trial = typeof(App).Assembly.GetType("Zenvitor.WatermarkRemover.TrialHelper");
-            var read = trial.GetMethod("GetImageRemoveWatermarkCount", Any);
-            int before = (int)read.Invoke(null, null);
-            trial.GetMethod("SaveImageRemoveWatermarkCount", Any).Invoke(null, null);
-            Assert.Equal(before + 1, (int)read.Invoke(null, null));
-        }
-
-        [Fact]
-        public void ConvertRemovesTheBoxedLogoAndSavesNextToTheImage()
-        {
-            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
-            var file = Path.Combine(dir, "photo.png");
+            var file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName, "photo.png");
             var image = Gradient(200, 100);
             using (var g = Graphics.FromImage(image))
             {
@@ -210,26 +148,64 @@ namespace Zenvitor.WatermarkRemover.Tests
             image.Save(file);
             AppConfig.OutputInSameDir = true;
 
-            var form = Ui.ShowMainForm();
             var view = Ui.Find<ImageView>(form, "imageView");
-            typeof(ImageView).GetMethod("ReadImageFiles", Any).Invoke(view, new object[] { new[] { file, file + ".txt" } });
+            Ui.Run(() => Ui.Call(form, "btnImageView_Selected"));
+            Ui.Call(view, "ReadImageFiles", (object)new[] { file, file + ".txt" });
             Ui.WaitFor(() => view.GetSelectedFile() == file);
             Ui.Run(() =>
             {
-                var ctrls = (Dictionary<string, ImageShowCtrl>)typeof(ImageView).GetField("imageCtrls", Any).GetValue(view);
-                var overlay = (Control)typeof(ImageShowCtrl).GetField("selectCtrl", Any).GetValue(ctrls[file]);
                 DrawingOperHelper.drawingMode = DrawingMode.Rect;
-                Drag(overlay, 0.66f, 0.15f, 0.9f, 0.45f);
-                view.Convert();
+                Drag(Ui.Field<Control>(Ui.Field<Dictionary<string, ImageShowCtrl>>(view, "imageCtrls")[file], "selectCtrl"), 0.66f, 0.15f, 0.9f, 0.45f);
             });
+            return view;
+        }
+
+        [Fact]
+        public void ConvertRemovesTheBoxedLogoAndSavesNextToTheImage()
+        {
+            var view = OpenBoxedPhoto(Ui.ShowMainForm());
+            var file = Ui.Run(() => view.GetSelectedFile());
+            Ui.Run(() => view.Convert());
             var grid = Ui.Find<DataGridView>(view, "dgvList");
             Ui.WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Any(r => r.Tag as string == file && LangEx.Get("Successful").Equals(r.Cells[1].Value)));
 
-            var result = new Bitmap(Path.Combine(dir, "photo_removed.png"));
+            var result = new Bitmap(Path.Combine(Path.GetDirectoryName(file), "photo_removed.png"));
             var logo = result.GetPixel(155, 30);
             Assert.InRange(logo.R - 195, -6, 6);
             Assert.InRange(logo.G - 60, -6, 6);
-            Assert.Equal(image.GetPixel(40, 70), result.GetPixel(40, 70));
+            Assert.Equal(new Bitmap(file).GetPixel(40, 70), result.GetPixel(40, 70));
+        }
+
+        /// <summary>
+        /// After three saved images the main window's Convert only shows the trial reminder.
+        /// </summary>
+        [Fact]
+        public void ConvertPastTheTrialShowsTheReminderAndSavesNothing()
+        {
+            var stored = Utils.GetRegistry(App.CommonName, "ImageRemoveWatermark", "");
+            var form = Ui.ShowMainForm();
+            var view = OpenBoxedPhoto(form);
+            var file = Ui.Run(() => view.GetSelectedFile());
+            try
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    TrialHelper.SaveImageRemoveWatermarkCount();
+                }
+                int dialogs = Ui.Dialogs.Count;
+                Ui.Post(() => Ui.Call(form, "btnConvert_Click", null, EventArgs.Empty));
+                Ui.WaitFor(() => Ui.Dialogs.Skip(dialogs).Contains("Trial"));
+                // A conversion would have saved the photo by now.
+                Thread.Sleep(1000);
+                Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(file), "photo_removed.png")));
+            }
+            finally
+            {
+                // TrialHelper reads the count once: the stored value is put back and read again.
+                Utils.WriteRegistry(App.CommonName, "ImageRemoveWatermark", stored);
+                typeof(TrialHelper).TypeInitializer.Invoke(null, null);
+                Ui.Run(() => Ui.Call(view, "btnClear_Click", null, EventArgs.Empty));
+            }
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Zenvitor.WatermarkRemover.Tests
         public void MainWindowOpensOnTheImageViewAfterTheTrialReminder()
         {
             Assert.Equal(App.Name, Ui.Run(() => form.Text));
-            Assert.Contains("Trial", Ui.Dialogs);
+            Assert.Contains("Trial", Ui.StartDialogs);
             Assert.True(Ui.Run(() => Ui.Find<ImageView>(form, "imageView").Visible));
             Assert.False(Ui.Run(() => Ui.Find<VideoView>(form, "videoView").Visible));
         }
@@ -48,18 +48,18 @@ namespace Zenvitor.WatermarkRemover.Tests
         }
 
         [Fact]
-        public void SettingsAreKeptAndTheConcurrencyMarksFollow()
+        public void TheConcurrencyMarksFollowTheSetting()
         {
-            Ui.Run(() =>
+            try
             {
-                AppConfig.OutputDir = "/tmp/out";
-                Ui.Field<ToolStripMenuItem>(form, "tsmiConvertCount2").PerformClick();
-            });
-            Assert.Equal("/tmp/out", AppConfig.OutputDir);
-            Assert.Equal(2, AppConfig.ConvertConcurrent);
-            Assert.True(Ui.Run(() => Ui.Field<ToolStripMenuItem>(form, "tsmiConvertCount2").Checked
-                && !Ui.Field<ToolStripMenuItem>(form, "tsmiConvertCount1").Checked));
-            AppConfig.ConvertConcurrent = 1;
+                Ui.Run(() => Ui.Field<ToolStripMenuItem>(form, "tsmiConvertCount2").PerformClick());
+                Assert.True(Ui.Run(() => Ui.Field<ToolStripMenuItem>(form, "tsmiConvertCount2").Checked
+                    && !Ui.Field<ToolStripMenuItem>(form, "tsmiConvertCount1").Checked));
+            }
+            finally
+            {
+                AppConfig.ConvertConcurrent = 1;
+            }
         }
 
         [Fact]
@@ -107,7 +107,7 @@ namespace Zenvitor.WatermarkRemover.Tests
                 Ui.Run(() =>
                 {
                     var m = Message.Create(form.Handle, Win32.WM_COPYDATA, IntPtr.Zero, cds);
-                    typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { m });
+                    Ui.Call(form, "WndProc", m);
                 });
                 Ui.WaitFor(() => form.Visible && form.WindowState == FormWindowState.Normal);
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -19,6 +20,11 @@ namespace Zenvitor.WatermarkRemover.Tests
 
         public static DialogResult DialogAnswer = DialogResult.OK;
         public static readonly List<string> Dialogs = new List<string>();
+
+        /// <summary>
+        /// The dialogs that came while the main window first opened.
+        /// </summary>
+        public static List<string> StartDialogs;
 
         /// <summary>
         /// Started by the first call, outside the type's initializer, which the UI thread would
@@ -104,8 +110,13 @@ namespace Zenvitor.WatermarkRemover.Tests
         public static MainForm ShowMainForm()
         {
             var form = Run(() => MainForm.Instance);
+            int dialogs = Dialogs.Count;
             Run(() => form.Show());
             WaitFor(() => form.Visible && Application.OpenForms.Cast<Form>().All(f => !f.Modal));
+            if (StartDialogs == null)
+            {
+                StartDialogs = Dialogs.Skip(dialogs).ToList();
+            }
             return form;
         }
 
@@ -131,6 +142,16 @@ namespace Zenvitor.WatermarkRemover.Tests
             {
                 ffmpeg.WaitForExit();
             }
+        }
+
+        /// <summary>
+        /// A video of the given seconds, made by ffmpeg from a lavfi source through a filter.
+        /// </summary>
+        public static string MakeVideo(int seconds, string source = "testsrc=size=320x240:rate=25", string filter = "null")
+        {
+            var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
+            Ffmpeg("-f lavfi -i " + source + " -t " + seconds + " -vf \"" + filter + "\" -pix_fmt yuv420p " + file);
+            return file;
         }
 
         /// <summary>

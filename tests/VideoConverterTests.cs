@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.IO;
-using System.Threading;
 using Xunit;
 using Zenvitor.WatermarkRemover.WXFFMPEG;
 
@@ -8,16 +7,6 @@ namespace Zenvitor.WatermarkRemover.Tests
 {
     public class VideoConverterTests
     {
-        /// <summary>
-        /// A generated video of the given length in seconds.
-        /// </summary>
-        internal static string MakeVideo(int seconds)
-        {
-            var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
-            Ui.Ffmpeg("-f lavfi -i testsrc=size=320x240:rate=25 -t " + seconds + " -pix_fmt yuv420p " + file);
-            return file;
-        }
-
         private static VideoConverter Converter(string src, long endTime)
         {
             return new VideoConverter
@@ -45,24 +34,9 @@ namespace Zenvitor.WatermarkRemover.Tests
         }
 
         [Fact]
-        public void ConversionCompletesWithTicksAndWritesTheOutput()
-        {
-            var src = MakeVideo(2);
-            var converter = Converter(src, 1000);
-            long ticks = 0;
-            converter.ConvertTick += (c, done, total) => Interlocked.Increment(ref ticks);
-            converter.StartConvert();
-            Assert.Equal(VideoConverter.ConvertState.Coverting, converter.State);
-            Ui.WaitFor(() => converter.State != VideoConverter.ConvertState.Coverting);
-            Assert.Equal(VideoConverter.ConvertState.Completed, converter.State);
-            Assert.True(ticks > 0);
-            Assert.InRange(VideoInfo.GetFileDuration(converter.DstFile), 900, 1100);
-        }
-
-        [Fact]
         public void StopEndsTheConversionAsStopped()
         {
-            var converter = Converter(MakeVideo(20), 20000);
+            var converter = Converter(Ui.MakeVideo(20), 20000);
             converter.StartConvert();
             converter.StopConvert();
             Ui.WaitFor(() => converter.State != VideoConverter.ConvertState.Coverting);

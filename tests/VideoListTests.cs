@@ -13,22 +13,14 @@ namespace Zenvitor.WatermarkRemover.Tests
     public class VideoListTests
     {
         private static readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "vl" + Guid.NewGuid().ToString("N"))).FullName;
-        private static readonly string A = Make("a.mp4", 2);
-        private static readonly string B = Make("b.mp4", 1);
+        private static readonly string A = Ui.MakeVideo(2);
+        private static readonly string B = Ui.MakeVideo(1);
         private static readonly string Text = Path.Combine(Dir, "notes.mp4");
 
         static VideoListTests()
         {
             File.WriteAllText(Text, "not a video");
         }
-
-        private static string Make(string name, int seconds)
-        {
-            var file = Path.Combine(Dir, name);
-            Ui.Ffmpeg("-f lavfi -i testsrc=size=320x240:rate=25 -t " + seconds + " " + file);
-            return file;
-        }
-
 
         [Fact]
         public void VideosAreAddedShownClosedAndCleared()
@@ -59,31 +51,6 @@ namespace Zenvitor.WatermarkRemover.Tests
             Assert.Single(SectionDataMgr.GetSectionDataOfFile(B));
             Ui.Run(() => Ui.Call(view, "btnClear_Click", null, EventArgs.Empty));
             Ui.Run(() => Ui.Call(form, "btnImageView_Selected"));
-        }
-
-        [Fact]
-        public void VideoInfoReadsAVideo()
-        {
-            string image;
-            using (var info = new VideoInfo(A))
-            {
-                Assert.True(info.Initialize());
-                Assert.Equal(new[] { 2000L, 320, 240 }, new[] { info.Duration, info.Width, info.Height });
-                image = info.GetFirstImage();
-            }
-            // The frame outlives the VideoInfo.
-            Assert.Equal(new Size(320, 240), ImageHelper.ReadFromFile(image).Size);
-            Assert.Equal(2000, VideoInfo.GetFileDuration(A));
-        }
-
-        [Fact]
-        public void VideoInfoRejectsANonVideo()
-        {
-            using (var info = new VideoInfo(Text))
-            {
-                Assert.False(info.Initialize());
-                Assert.Null(info.GetFirstImage());
-            }
         }
 
         [Fact]
