@@ -182,6 +182,7 @@ namespace Zenvitor.WatermarkRemover.Tests
         [Fact]
         public void ConvertPastTheTrialShowsTheReminderAndSavesNothing()
         {
+            var trial = typeof(App).Assembly.GetType("Zenvitor.WatermarkRemover.TrialHelper");
             var stored = Utils.GetRegistry(App.CommonName, "ImageRemoveWatermark", "");
             var form = Ui.ShowMainForm();
             var view = OpenBoxedPhoto(form);
@@ -190,7 +191,7 @@ namespace Zenvitor.WatermarkRemover.Tests
             {
                 for (int i = 0; i < 3; i++)
                 {
-                    TrialHelper.SaveImageRemoveWatermarkCount();
+                    trial.GetMethod("SaveImageRemoveWatermarkCount").Invoke(null, null);
                 }
                 int dialogs = Ui.Dialogs.Count;
                 Ui.Post(() => Ui.Call(form, "btnConvert_Click", null, EventArgs.Empty));
@@ -203,7 +204,7 @@ namespace Zenvitor.WatermarkRemover.Tests
             {
                 // TrialHelper reads the count once: the stored value is put back and read again.
                 Utils.WriteRegistry(App.CommonName, "ImageRemoveWatermark", stored);
-                typeof(TrialHelper).TypeInitializer.Invoke(null, null);
+                trial.TypeInitializer.Invoke(null, null);
                 Ui.Run(() => Ui.Call(view, "btnClear_Click", null, EventArgs.Empty));
             }
         }

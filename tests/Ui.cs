@@ -48,10 +48,21 @@ namespace Zenvitor.WatermarkRemover.Tests
         private static void Start()
         {
             Control created = null;
+            Exception failed = null;
             var ready = new ManualResetEvent(false);
             var thread = new Thread(() =>
             {
-                created = new Control();
+                try
+                {
+                    created = new Control();
+                }
+                catch (Exception e)
+                {
+                    // Such as no display: the tests fail instead of waiting for ready.
+                    failed = e;
+                    ready.Set();
+                    return;
+                }
                 created.CreateControl();
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
@@ -70,6 +81,10 @@ namespace Zenvitor.WatermarkRemover.Tests
             thread.IsBackground = true;
             thread.Start();
             ready.WaitOne();
+            if (failed != null)
+            {
+                throw new InvalidOperationException("The UI thread did not start.", failed);
+            }
             host = created;
         }
 

@@ -65,7 +65,7 @@ namespace Zenvitor.WatermarkRemover.Tests
         [Fact]
         public void PlayAfterTheEndStartsAgainFromTheBeginning()
         {
-            var ctrl = Show(MakeVideo("plain", "testsrc=size=320x240:rate=25", "null"));
+            var ctrl = Show(Ui.MakeVideo(10));
             var lblTime = Ui.Find<Label>(ctrl, "lblTime");
             Ui.Run(() =>
             {
