@@ -34,13 +34,16 @@ namespace Zenvitor.WatermarkRemover.Tests
         }
 
         [Fact]
-        public void StopEndsTheConversionAsStopped()
+        public void StopEndsTheConversionAsStoppedWithoutItsOutput()
         {
             var converter = Converter(Ui.MakeVideo(20), 20000);
+            // The name is held by an empty file, as VideoView does.
+            File.Create(converter.DstFile).Dispose();
             converter.StartConvert();
             converter.StopConvert();
             Ui.WaitFor(() => converter.State != VideoConverter.ConvertState.Coverting);
             Assert.Equal(VideoConverter.ConvertState.Stopped, converter.State);
+            Assert.False(File.Exists(converter.DstFile));
         }
 
         [Fact]
