@@ -88,11 +88,11 @@ namespace Zenvitor.WatermarkRemover
 
          void OnIsConvertingChanged()
          {
-             // The setter is called from the conversion task thread, so the UI updates are
+             // The setter is also called from the conversion task thread, so the UI updates are
              // marshalled to the control's thread.
              this.SafeInvokeCallback(new MethodInvoker(delegate
              {
-                 this.btnAdd.Enabled = this.btnClear.Enabled = !IsConverting;
+                 this.btnAdd.Enabled = this.btnClear.Enabled = !IsConverting && !PreviewChecked;
 
                  IsConvertingChanged();
 
@@ -406,9 +406,9 @@ namespace Zenvitor.WatermarkRemover
             }
 
             convertStopping = false;
+            IsConverting = true;
             Task.Factory.StartNew(o =>
             {
-                IsConverting = true;
                 try
                 {
                     string finishedFile = "";
@@ -603,8 +603,8 @@ namespace Zenvitor.WatermarkRemover
             // Convert is blocked for as long as preview is on.
             ConvertValid = !PreviewChecked;
             // pnlPreview stays enabled so the preview check can be turned off again; while
-            // previewing, every other child of pnlLeftBottom is disabled.
-            SetCtrlEnabledState(pnlLeftBottom.Controls, PreviewChecked,pnlPreview.Name); 
+            // previewing or converting, every other child of pnlLeftBottom is disabled.
+            SetCtrlEnabledState(pnlLeftBottom.Controls, PreviewChecked || IsConverting,pnlPreview.Name); 
         }
         /// <summary>
         /// Children whose name matches controlName are always enabled; all others get the opposite
@@ -783,7 +783,7 @@ namespace Zenvitor.WatermarkRemover
             //操作方式
             var stringSize = TextRenderer.MeasureText(wayHintText, Font);
             // The way-hint panel is sized to fit the measured text plus a margin.
-            pnlWayHint.Size = DpiHelper.GetScaledSize(stringSize.Width + DpiHelper.GetScaledValue(29,ScaleXY.X), pnlWayHint.Height);
+            pnlWayHint.Size = new Size(stringSize.Width + DpiHelper.GetScaledValue(29,ScaleXY.X), pnlWayHint.Height);
             if (guidevisiable)
             {
                 imgDrag.Location = new Point((this.pnlRight.Width - imgDrag.Width) / 2, (pnlRight.Height - imgDrag.Height) / 2);
@@ -835,7 +835,7 @@ namespace Zenvitor.WatermarkRemover
             this.labPreview.Location = new Point(chkBtnPreview.Right, (this.pnlPreview.Height - this.labPreview.Height) / 2);
             this.labPreviewHint.Location = new Point(this.labPreview.Right, (this.pnlPreview.Height - this.labPreviewHint.Height) / 2);
 
-            this.pnlLeftBottom.Height = DpiHelper.GetScaledValue(pnlPreview.Height + btnAdd.Height + 50, ScaleXY.Y);
+            this.pnlLeftBottom.Height = pnlPreview.Height + btnAdd.Height + DpiHelper.GetScaledValue(50, ScaleXY.Y);
 
             // Buttons sit vertically centred in the space below pnlPreview.
             int y = pnlPreview.Bottom + (this.pnlLeftBottom.Height - this.pnlPreview.Height - btnAdd.Height) / 2;

@@ -120,7 +120,7 @@ namespace Zenvitor.WatermarkRemover
                         second = long.Parse(secondStr[0]);
                     // The text after the dot is taken as a count of milliseconds, so "05.250" adds
                     // 250 ms.
-                    if (secondStr[1] != null)
+                    if (secondStr.Length > 1)
                         //毫秒
                         milisecLong = long.Parse(secondStr[1]);
 

@@ -21,7 +21,6 @@ namespace Zenvitor.WatermarkRemover {
 		#endregion
 
 		#region Memebers
-		private VideoInfo videoInfo;
 		private bool convertStopping = false;
 		private bool isConverting = false;
 		private bool convertValid = false;
@@ -151,14 +150,20 @@ namespace Zenvitor.WatermarkRemover {
 				vsc.Value?.ShowSelectors(false);
 				this.pnlVideo.Controls.Remove(vsc.Value);
 				vsc.Value?.ClearUp();
+				vsc.Value?.Dispose();
 			}
 			foreach (var boc in this.burstOperationList)
 			{
 				SectionDataMgr.RemoveData(boc.Key);
 				this.pnlBurstOperation.Controls.Remove(boc.Value);
+				boc.Value.Dispose();
 			}
 			this.burstOperationList.Clear();
 			this.videoShowCtrlList.Clear();
+			foreach (var image in this.videoImgList.Values)
+			{
+				image.Dispose();
+			}
 			this.videoImgList.Clear();
 			// IsConverting is kept in the expression so that clearing the list during a batch
 			// leaves ConvertValid true.
@@ -244,6 +249,7 @@ namespace Zenvitor.WatermarkRemover {
 			// Files without boxes are dropped, so DoConvert counts only files that start, and the
 			// finish dialog still comes when a file without boxes is last in the list.
 			dataList.RemoveAll(d => d.Sections.All(s => s.Rects.Length == 0));
+			this.IsConverting = true;
 			this.DoConvert(dataList);
 		}
 		public void StopConvert()
@@ -313,7 +319,7 @@ namespace Zenvitor.WatermarkRemover {
 			// Section data and the thumbnail are dropped first, so a file added again later starts
 			// fresh.
 			SectionDataMgr.RemoveData(filePath);
-			this.videoImgList.TryRemove(filePath, out Image _);
+			this.videoImgList.TryRemove(filePath, out Image thumbnail);
 			var displayShowCtrl = getDisplayVideoShowCtrl();
 			// need to show other 
 			if (!string.IsNullOrEmpty(displayShowCtrl) && displayShowCtrl.CompareTo(filePath) == 0)
@@ -329,18 +335,21 @@ namespace Zenvitor.WatermarkRemover {
 			{
 				this.videoListCtrl.RemoveVideoCtrl(filePath);
 			}
+			thumbnail?.Dispose();
 			if (this.videoShowCtrlList.ContainsKey(filePath))
 			{
 				var videoShowCtrl = this.videoShowCtrlList[filePath];
 				this.pnlVideo.Controls.Remove(videoShowCtrl);
 				this.videoShowCtrlList.Remove(filePath);
 				videoShowCtrl.ClearUp();
+				videoShowCtrl.Dispose();
 			}
 			if (this.burstOperationList.ContainsKey(filePath))
 			{
 				var burstOperationCtrl = this.burstOperationList[filePath];
 				this.pnlBurstOperation.Controls.Remove(burstOperationCtrl);
 				this.burstOperationList.Remove(filePath);
+				burstOperationCtrl.Dispose();
 			}
 			this.ConvertValid = this.IsConverting || this.videoListCtrl.VideoListCount > 0;
 			if (this.videoListCtrl.VideoListCount <= 0)
@@ -671,12 +680,12 @@ namespace Zenvitor.WatermarkRemover {
 				foreach (var file in files)
 				{
 					string firstimg = null;
-					// Reads one file at a time through the shared field, which is disposed after
-					// each file. Only the thumbnail path is kept.
-					using (this.videoInfo = new VideoInfo(file))
+					// Each file is read through its own VideoInfo, which is disposed after the
+					// file. Only the thumbnail path is kept.
+					using (var videoInfo = new VideoInfo(file))
 					{
-						this.videoInfo.Initialize();
-						firstimg = this.videoInfo.GetFirstImage();
+						videoInfo.Initialize();
+						firstimg = videoInfo.GetFirstImage();
 					}
 					Image img = ImageHelper.ReadFromFile(firstimg);
 					// A file is added only if its first frame could be read and it is not already
@@ -822,7 +831,8 @@ namespace Zenvitor.WatermarkRemover {
 				{
 					// Converters run on their own after StartConvert returns, so this only clears
 					// IsConverting if none is still running. Otherwise the state-change handler
-					// clears it when the last one ends.
+					// clears it when the last one ends, as no file is left to start.
+					convertCount = 0;
 					this.IsConverting = !this.CheckAllConvertFinished();
 				}
 			}, dataList);
@@ -918,8 +928,8 @@ namespace Zenvitor.WatermarkRemover {
 					break;
 			}
 			// Runs after every state change, including Errored and Stopped, so IsConverting drops
-			// as soon as no converter is still in the Coverting state.
-			this.IsConverting = !this.CheckAllConvertFinished();
+			// as soon as no converter is still in the Coverting state and no file is left to start.
+			this.IsConverting = (!this.convertStopping && this.convertCount > 0) || !this.CheckAllConvertFinished();
 			// The dialog appears only when the option is on, nothing is still converting, and a
 			// completion or a stop marked the end of the batch.
 			if (!this.IsConverting && AppConfig.ConvertOpenFolderOnFinish && isLastConvertItem)
@@ -1130,7 +1140,7 @@ namespace Zenvitor.WatermarkRemover {
 			var height = size.Height;
 			// Estimates the label's line count from the text width. Example: 150 px of text in a
 			// 71 px label gives ceil(2.11) = 3 lines, and the minimum is one line.
-			int numberOfLines = Math.Max(System.Convert.ToInt32(Math.Ceiling((width) / (double)this.labSelectVideo.Width)), 1);
+			int numberOfLines = Math.Max(System.Convert.ToInt32(Math.Ceiling((width) / (double)Math.Max(this.labSelectVideo.Width, 1))), 1);
 			this.labSelectVideo.Height = height * numberOfLines;
 		}
 		private void VideoView_SizeChanged(object sender, EventArgs e)

@@ -177,6 +177,37 @@ namespace Zenvitor.WatermarkRemover.Tests
         }
 
         /// <summary>
+        /// Preview with no picture yet makes none; preview turned off during a conversion keeps
+        /// adding and clearing locked.
+        /// </summary>
+        [Fact]
+        public void PreviewNeedsAPictureAndKeepsAConversionsLock()
+        {
+            Ui.Run(() => Assert.Null(new ImageShowCtrl { IsPreview = true }.PreviewImage));
+            var view = OpenBoxedPhoto(Ui.ShowMainForm());
+            var preview = Ui.Find<CheckButton>(view, "chkBtnPreview");
+            var buttons = new[] { Ui.Find<Control>(view, "btnAdd"), Ui.Find<Control>(view, "btnClear") };
+            try
+            {
+                Ui.Run(() =>
+                {
+                    view.IsConverting = true;
+                    preview.IsChecked = true;
+                    preview.IsChecked = false;
+                });
+                Assert.False(Ui.Run(() => buttons.Any(b => b.Enabled)));
+            }
+            finally
+            {
+                Ui.Run(() =>
+                {
+                    view.IsConverting = false;
+                    Ui.Call(view, "btnClear_Click", null, EventArgs.Empty);
+                });
+            }
+        }
+
+        /// <summary>
         /// After three saved images the main window's Convert only shows the trial reminder.
         /// </summary>
         [Fact]

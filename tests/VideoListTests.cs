@@ -143,10 +143,13 @@ namespace Zenvitor.WatermarkRemover.Tests
                 txtEnd.Text = "00:00:04.500";
                 Row(boc, 1).Controls["txtBegin"].Focus();
                 var shown = Row(boc, 1).Controls["txtBegin"].Text + " " + txtEnd.Text;
+                // Whole seconds need no fraction.
+                Row(boc, 1).Controls["txtBegin"].Text = "00:00:02";
+                txtEnd.Focus();
                 boc.FindForm().Close();
                 return shown;
             });
-            Assert.Equal(new[] { "time 1 3999-4000" }, log);
+            Assert.Equal(new[] { "time 1 3999-4000", "time 1 2000-4000" }, log);
             Assert.Equal("00:00:03.999 00:00:04.000", texts);
         }
 

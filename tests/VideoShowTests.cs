@@ -100,6 +100,32 @@ namespace Zenvitor.WatermarkRemover.Tests
             Ui.Run(() => ctrl.FindForm().Close());
         }
 
+        /// <summary>
+        /// A new box dragged up and left past the edge, then back down and right past the press point.
+        /// </summary>
+        [Fact]
+        public void ANewBoxReachesFromThePressPointToThePointer()
+        {
+            var ctrl = Show(Ui.MakeVideo(2));
+            var select = Ui.Find<SelectCtrl>(ctrl, "selectCtrl");
+            var boxes = Ui.Run(() =>
+            {
+                Func<Rectangle> box = () =>
+                {
+                    var r = select.GetSelectorRects()[0];
+                    return Rectangle.Round(new RectangleF(r.X * select.Width, r.Y * select.Height, r.Width * select.Width, r.Height * select.Height));
+                };
+                Ui.Call(select, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 100, 80, 0));
+                Ui.Call(select, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, -30, -20, 0));
+                var pastTheEdge = box();
+                Ui.Call(select, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 160, 120, 0));
+                Ui.Call(select, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 160, 120, 0));
+                return new[] { pastTheEdge, box() };
+            });
+            Assert.Equal(new[] { new Rectangle(0, 0, 100, 80), new Rectangle(100, 80, 60, 40) }, boxes);
+            Ui.Run(() => ctrl.FindForm().Close());
+        }
+
         [Fact]
         public void PreviewFrameLosesTheLogoOfTheSectionAtThatTime()
         {

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
+using log4net;
 using Zenvitor.LibDelogoWrapper;
 
 namespace Zenvitor.WatermarkRemover.Controls
@@ -13,6 +14,7 @@ namespace Zenvitor.WatermarkRemover.Controls
     {
         public delegate void IsPreviewChangedEventHandler(ImageShowCtrl sender);
 
+        private readonly ILog log = LogManager.GetLogger(typeof(ImageShowCtrl));
         private System.ComponentModel.IContainer components = null;
         private SelectCtrlNew selectCtrl;
 
@@ -99,8 +101,8 @@ namespace Zenvitor.WatermarkRemover.Controls
         public Image GetExportImage()
         {
             // The export takes the source image's pixel size, not the on-screen size, so the
-            // selection mask lines up with the picture pixel for pixel.
-            return selectCtrl.Export(Image.Size);
+            // selection mask lines up with the picture pixel for pixel. With no image there is none.
+            return Image == null ? null : selectCtrl.Export(Image.Size);
         }
 
         public void OnRedoClick()
@@ -280,11 +282,15 @@ namespace Zenvitor.WatermarkRemover.Controls
                 // preview is made.
                 var previewLogoOperation = GetExportImage();
                 previewimage = DelogoLib.DelogoImage(Image as Bitmap, previewLogoOperation as Bitmap, out string msg);
+                if (!string.IsNullOrEmpty(msg))
+                {
+                    log.ErrorFormat("Preview error: {0}", msg);
+                }
                 selectCtrl.Visible = false;
                 PreviewImage = previewimage;
 
                 //release
-                previewLogoOperation.Dispose();
+                previewLogoOperation?.Dispose();
             }
             else
             {

@@ -98,8 +98,8 @@ namespace Zenvitor.WatermarkRemover.Controls
             get { return minSelectedPercent; }
             set
             {
-                // Values outside 0..100 are ignored, not clamped.
-                if (Math.Min(100, Math.Max(0, value)) == value)
+                // Values outside 0..1 are ignored, not clamped.
+                if (Math.Min(1, Math.Max(0, value)) == value)
                 {
                     minSelectedPercent = value;
 
@@ -143,8 +143,8 @@ namespace Zenvitor.WatermarkRemover.Controls
             get { return selectionEndPercent; }
             private set
             {
-                // End is clamped to the range [start + min width, 100].
-                double v = Math.Min(100, Math.Max(value, SelectionStartPercent + minSelectedPercent));
+                // End is clamped to the range [start + min width, 1].
+                double v = Math.Min(1, Math.Max(value, SelectionStartPercent + minSelectedPercent));
                 if (selectionEndPercent != v)
                 {
                     selectionEndPercent = v;
@@ -194,13 +194,13 @@ namespace Zenvitor.WatermarkRemover.Controls
             // This bypasses the clamping setters, so the start is stored as given when the range
             // check passes. Only the end is fixed up against the minimum width, and only the end
             // change is raised.
-            if (startPercent >= 0 && endPercent <= 100)
+            if (startPercent >= 0 && startPercent <= 1)
             {
                 selectionStartPercent = startPercent;
             }
-            if (endPercent >= 0 && endPercent <= 100)
+            if (endPercent >= 0 && endPercent <= 1)
             {
-                selectionEndPercent = Math.Min(100, Math.Max(endPercent, SelectionStartPercent + minSelectedPercent));
+                selectionEndPercent = Math.Min(1, Math.Max(endPercent, SelectionStartPercent + minSelectedPercent));
             }
             Invalidate();
             SelectionChanged(false);

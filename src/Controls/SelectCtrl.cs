@@ -237,29 +237,30 @@ namespace Zenvitor.WatermarkRemover.Controls
             int horzMove = e.X - mouseDownPos.X, vertMove = e.Y - mouseDownPos.Y;
             if (creatingSelector != null)//绘制已选择框+inc(该选择框是鼠标在画面上创建新选择框的情况下)
             {//判断正在创建的选择框 拉的  宽度及高度   对选择框大小及坐标进行重新设置
-                int leftAbs = creatingSelector.ActualLeft, topAbs = creatingSelector.ActualTop;
+                int leftAbs = mouseDownPos.X, topAbs = mouseDownPos.Y;
                 if (horzMove >= 0)
                 {
-                    // Dragging right or down is clamped to the control's edge.
+                    // Dragging right or down starts at the press point and is clamped to the control's edge.
+                    creatingSelector.Left = (float)leftAbs / Width;
                     creatingSelector.Width = (float)Math.Max(0, Math.Min(ClientRectangle.Right - leftAbs, horzMove)) / Width;
                 }
                 else
                 {
                     // Dragging left moves the left edge to the pointer, clamped to 0, and the
-                    // width becomes the distance dragged. That width is not clamped, so it can
-                    // reach past the press point.
+                    // width reaches from there to the press point.
                     creatingSelector.Left = (float)Math.Max(0, Math.Min(mouseDownPos.X, e.X)) / Width;
-                    creatingSelector.Width = (float)Math.Abs(horzMove) / Width;
+                    creatingSelector.Width = (float)(leftAbs - Math.Max(0, e.X)) / Width;
                 }
 
                 if (vertMove >= 0)
                 {
+                    creatingSelector.Top = (float)topAbs / Height;
                     creatingSelector.Height = (float)Math.Max(0, Math.Min(ClientRectangle.Bottom - topAbs, vertMove)) / Height;
                 }
                 else
                 {
                     creatingSelector.Top = (float)Math.Max(0, Math.Min(mouseDownPos.Y, e.Y)) / Height;
-                    creatingSelector.Height = (float)Math.Abs(vertMove) / Height;
+                    creatingSelector.Height = (float)(topAbs - Math.Max(0, e.Y)) / Height;
                 }
                 Invalidate();
             }
