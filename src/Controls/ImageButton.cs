@@ -133,7 +133,6 @@ namespace Zenvitor.WatermarkRemover.Controls
         {
             base.OnMouseLeave(e);
             MouseIsOn = false;
-            MouseIsOn = false;
         }
 
 
