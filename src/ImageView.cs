@@ -170,7 +170,7 @@ namespace Zenvitor.WatermarkRemover
             }
             // Keys are copied to an array first because RemoveImageFile removes entries while the
             // loop runs. Each removed bitmap is disposed.
-            foreach (var @file in imageFiles.Keys.ToArray())
+            foreach (var file in imageFiles.Keys.ToArray())
             {
                 RemoveImageFile(file);
             }
@@ -369,14 +369,14 @@ namespace Zenvitor.WatermarkRemover
                 ConvertValid = IsConverting || dgvList.RowCount > 0;
             }));
         }
-        void RemoveImageFile(string @file)
+        void RemoveImageFile(string file)
         {
             // Disposes the bitmap it removes, so no ImageShowCtrl that still shows this image may
             // be used afterwards.
-            if (imageFiles.ContainsKey(@file))
+            if (imageFiles.ContainsKey(file))
             {
                 Image image = null;
-                imageFiles.TryRemove(@file, out image);
+                imageFiles.TryRemove(file, out image);
                 if (image != null)
                 {
                     image.Dispose();
@@ -527,13 +527,13 @@ namespace Zenvitor.WatermarkRemover
         /// Codes: 0 success, 1 library error, 2 save failure, 3 output folder missing. Only 0 shows
         /// "Successful"; every other code shows "Failed".
         /// </summary>
-        void OnConvertResult(string @file, int code)
+        void OnConvertResult(string file, int code)
         {
             this.SafeInvokeCallback(new MethodInvoker(delegate
             {
                 foreach ( DataGridViewRow row in this.dgvList.Rows)
                 {
-                    if (row.Tag as string == @file)
+                    if (row.Tag as string == file)
                     {
                         var item = row.Cells[1] as DataGridViewTextBoxCell;
                         if (item != null)
