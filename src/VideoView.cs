@@ -457,11 +457,11 @@ namespace Zenvitor.WatermarkRemover {
 						// Preview state is copied to the show control and to this view. Controls
 						// are locked while previewing, except lblTime and pnlPreview, so the
 						// preview can still be switched off and its time still read.
-						var boool = this.videoShowCtrlList[filePath].IsPreview = boc.PreviewChecked;
-						this.PreviewChecked = boool;
-						SetlblEnabledState(this.videoShowCtrlList[filePath].Controls, !boool);
-						this.pnlBottom.Enabled = !boool;
-						SetButtonEnabledState(this.burstOperationList[filePath].Controls, !boool);
+						var isPreview = this.videoShowCtrlList[filePath].IsPreview = boc.PreviewChecked;
+						this.PreviewChecked = isPreview;
+						SetlblEnabledState(this.videoShowCtrlList[filePath].Controls, !isPreview);
+						this.pnlBottom.Enabled = !isPreview;
+						SetButtonEnabledState(this.burstOperationList[filePath].Controls, !isPreview);
 						this.Focus();
 					});
 				}
@@ -1010,10 +1010,9 @@ namespace Zenvitor.WatermarkRemover {
 
 				this.SafeBeginInvokeCallback(() =>
 				{
-					var vidoe = videoConvert.SrcFile;
 					foreach (var item in this.videoListCtrl.videoList)
 					{
-						if (item.Key == vidoe)
+						if (item.Key == videoConvert.SrcFile)
 						{
 							item.Value.Progress = string.Format("{0:f2} %", percent);
 							return;
