@@ -115,7 +115,7 @@ namespace Zenvitor.WatermarkRemover
                 long second = 0;
                 if (HMS[2] != null)
                 {
-                    string[] secondStr = HMS[2].ToString().Split('.');
+                    string[] secondStr = HMS[2].Split('.');
                     if (secondStr[0] != null)
                         second = long.Parse(secondStr[0]);
                     // The text after the dot is taken as a count of milliseconds, so "05.250" adds

@@ -905,7 +905,7 @@ namespace Zenvitor.WatermarkRemover {
 			VideoConverter.ConvertState state = converter.State;
 			if (state != VideoConverter.ConvertState.Coverting)
 			{
-				this.log.InfoFormat("Video convert state: {0}, {1}.", state.ToString(), converter.LastError);
+				this.log.InfoFormat("Video convert state: {0}, {1}.", state, converter.LastError);
 			}
 			switch (state)
 			{
@@ -1139,7 +1139,7 @@ namespace Zenvitor.WatermarkRemover {
 			var height = size.Height;
 			// Estimates the label's line count from the text width. Example: 150 px of text in a
 			// 71 px label gives ceil(2.11) = 3 lines, and the minimum is one line.
-			int numberOfLines = Math.Max(System.Convert.ToInt32(Math.Ceiling((width) / (double)Math.Max(this.labSelectVideo.Width, 1))), 1);
+			int numberOfLines = Math.Max(System.Convert.ToInt32(Math.Ceiling(width / (double)Math.Max(this.labSelectVideo.Width, 1))), 1);
 			this.labSelectVideo.Height = height * numberOfLines;
 		}
 		private void VideoView_SizeChanged(object sender, EventArgs e)

@@ -21,7 +21,7 @@ namespace Zenvitor.WatermarkRemover.Controls
         public RectangleF[] GetSelectorRects()
         {
             // Bounds are fractions of this control's size, from 0 to 1.
-            return (selectors.Select(s => s.Bounds)).ToArray();
+            return selectors.Select(s => s.Bounds).ToArray();
         }
 
         /// <summary>
